@@ -1,0 +1,7 @@
+public enum GreeDashBoardType {
+	/// <summary>
+	/// Top is 0, the value of an unset field.
+	/// </summary>
+	Top,
+	Leaderboard,
+}
