@@ -761,7 +761,7 @@ public class Character : MonoBehaviour
 				bool isGet = false;
 				// Relies on the smash item types being contiguous from Hug to WolfSmash. A second
 				// smash item is left in the box while one is equipped.
-				if(type >= ItemBoxType.Hug && type <= ItemBoxType.WolfSmash){
+				if(type >= Def.ItemBoxTypeSmashStart && type <= Def.ItemBoxTypeSmashEnd){
 					if(!IsEquipSmash()){
 						SetEquipSmashType(type.GetSmashType());
 						isGet = true;
@@ -799,7 +799,7 @@ public class Character : MonoBehaviour
 	{
 		// Item timers run only during the result screen or active battle, so pauses and intros do
 		// not use up their time.
-		if(Gm.ctrl.GetGameMode() == GameMode.Result || (Gm.ctrl.GetGameMode() == GameMode.Battle && Gm.ctrl.GetGameModeState() == GameModeState.Execute)){
+		if(Gm.ctrl.GetGameMode() == GameMode.Result || (Gm.ctrl.GetGameMode() == GameMode.Battle && Gm.ctrl.GetGameModeState() == (int)BattleState.BattleNow)){
 			CapsuleExec();
 			DrinkExec();
 		}
@@ -1202,7 +1202,7 @@ public class Character : MonoBehaviour
 	{
 		// Equipping is refused when item pickup is disabled, and clearing to None is refused then
 		// too.
-		if(IsEnableGetItem() && type >= SmashType.None && type < SmashType.MaxSmash){
+		if(IsEnableGetItem() && type >= SmashType.None && type < SmashType.Max){
 			_equipSmashType = type;
 		}
 	}

@@ -40,7 +40,7 @@ public class IslandTable : MonoBehaviour {
 		if( 1 <= no && no <= RecordMax ) {
 			
 			int array_no = no - 1;
-			int n = (int)IslandTableLayout.Num;
+			int n = (int)IslandTableLayout.IslandDataNum;
 			int tempInt;
 			
 			int.TryParse( line[n], out tempInt );

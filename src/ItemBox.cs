@@ -185,8 +185,8 @@ public class ItemBox : MonoBehaviour
 	public bool IsItemBoxTypeSmash()
 	{
 		// This relies on the smash types lying in one contiguous range of enum values between
-		// Begin_Smash and End_Smash.
-		if ( _itemType >= ItemBoxType.Begin_Smash && _itemType <= ItemBoxType.End_Smash ) return true;
+		// Def.ItemBoxTypeSmashStart and Def.ItemBoxTypeSmashEnd.
+		if ( _itemType >= Def.ItemBoxTypeSmashStart && _itemType <= Def.ItemBoxTypeSmashEnd ) return true;
 		return false;
 	}
 

@@ -291,14 +291,14 @@ public class Smash : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only an enemy in the Normal state counts; a target in any other state is ignored.
+	/// Only an enemy in the Alive state counts; a target in any other state is ignored.
 	/// </summary>
 	protected bool IsEffectiveSmash(GameObject target)
 	{
 		if(target && _character.IsEnemy(target))
 		{
 			Character targetCharacter = target.GetComponent<Character>();
-			if(targetCharacter.GetState() == CharacterState.Normal)
+			if(targetCharacter.GetState() == CharacterState.Alive)
 			{
 				return true;
 			}

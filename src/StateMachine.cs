@@ -38,20 +38,20 @@ public class StateMachine : MonoBehaviour {
         case GameMode.Title:
             // The AI acts during the title screen demo and during battle, and is frozen in every
             // other mode state.
-            if (gameModeState == ((int)TitleState.Title)) {
+            if (gameModeState == ((int)TitleState.TitleMenu)) {
                 OnUpdate();
             }
             break;
 
         case GameMode.Battle:
-            if (gameModeState == ((int)BattleState.Battle)) {
+            if (gameModeState == ((int)BattleState.BattleNow)) {
                 OnUpdate();
             }
             break;
 
         case GameMode.Tutorial:
             // Tutorial is compared against the battle state values.
-            if (gameModeState == ((int)BattleState.Battle)) {
+            if (gameModeState == ((int)BattleState.BattleNow)) {
                 OnUpdate();
             }
             break;

@@ -48,21 +48,21 @@ public class TreasureTable : MonoBehaviour {
 		int.TryParse( line[n], out tempInt );
 		_treasureNo[record_ofs] = tempInt;
 
-		n = (int)TreasuteTableLayout.Num;
+		n = (int)TreasureTableLayout.TreasureNum;
 		int.TryParse( line[n], out tempInt );
 		_treasureItemNum[record_ofs] = tempInt;
 
 		// Each item uses 3 columns; the count must not exceed 20.
 		for( int i = 0; i < _treasureItemNum[record_ofs]; ++i ) {
-			n = (int)TreasuteTableLayout.ItemType + ( i * 3 );
+			n = (int)TreasureTableLayout.TreasureItemType + ( i * 3 );
 			int.TryParse( line[n], out tempInt );
 			_treasureItemType[record_ofs,i] = (InventoryItemType)tempInt;
 
-			n = (int)TreasuteTableLayout.Quantity + ( i * 3 );
+			n = (int)TreasureTableLayout.TreasureItemQuantity + ( i * 3 );
 			int.TryParse( line[n], out tempInt );
 			_treasureItemQuantity[record_ofs,i] = tempInt;
 
-			n = (int)TreasuteTableLayout.Probability + ( i * 3 );
+			n = (int)TreasureTableLayout.TreasureItemProbability + ( i * 3 );
 			int.TryParse( line[n], out tempInt );
 			_treasureItemProbability[record_ofs,i] = tempInt;
 

@@ -1,0 +1,146 @@
+// Stand-in for the GREE platform SDK (namespace Gree): sign-in of a local user, the local user's best score
+// per leaderboard with its rank, dashboards that only record their parameters, and a wallet that answers
+// unpaid. Not the SDK: only the members the game calls. Calls are recorded through UnityEngine.Engine.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+namespace Gree
+{
+	public class User : IUserProfile
+	{
+		public User(string id, string nickname) { this.id = id; userName = nickname; }
+		public string id { get; private set; }
+		public string userName { get; private set; }
+		public string nickname { get { return userName; } }
+		public bool isFriend { get { return false; } }
+		public UserState state { get { return UserState.Online; } }
+		public Texture2D image { get { return null; } }
+	}
+
+	public static class Authorizer
+	{
+		static User _user;
+		static string _token;
+		internal static User user { get { return _user; } }
+
+		public static bool IsAuthorized() { return _user != null; }
+		/// <summary>Signs in the local user of this machine and calls back success.</summary>
+		public static void Login(Action<User> success, Action<string> error) {
+			_user = new User("1", Environment.UserName);
+			_token = Guid.NewGuid().ToString("N");
+			Engine.Record("gree: login " + _user.id);
+			if (success != null) success(_user);
+		}
+		public static string GetOAuthAccessToken() { return _token; }
+	}
+
+	public static class Platform
+	{
+		public static User GetLocalUser() { return Authorizer.user; }
+	}
+
+	public class Score : IScore
+	{
+		/// <summary>The local user's best score by leaderboard, the order they were first sent in.</summary>
+		internal static readonly Dictionary<string, long> best = new Dictionary<string, long>();
+		internal static readonly List<string> boards = new List<string>();
+
+		public Score(string leaderboardId, long value) { leaderboardID = leaderboardId; this.value = value; rank = 0; }
+		public string leaderboardID { get; set; }
+		public long value { get; set; }
+		public int rank { get; internal set; }
+		public DateTime date { get { return DateTime.Now; } }
+		public string formattedValue { get { return value.ToString(); } }
+		public string userID { get { return Authorizer.IsAuthorized() ? Authorizer.user.id : null; } }
+
+		/// <summary>Keeps the score where it beats the user's best; calls back whether one is signed in.</summary>
+		public void ReportScore(Action<bool> callback) {
+			bool ok = Authorizer.IsAuthorized();
+			if (ok) {
+				long old;
+				if (!best.TryGetValue(leaderboardID, out old)) boards.Add(leaderboardID);
+				if (!best.ContainsKey(leaderboardID) || value > old) best[leaderboardID] = value;
+			}
+			Engine.Record("gree: report score " + value + " to " + leaderboardID + (ok ? "" : " (not signed in)"));
+			if (callback != null) callback(ok);
+		}
+	}
+
+	public class Leaderboard : ILeaderboard
+	{
+		public string id { get; set; }
+		public UserScope userScope { get; set; }
+		public TimeScope timeScope { get; set; }
+		public UnityEngine.SocialPlatforms.Range range { get; set; }
+		public string title { get { return id; } }
+		public bool loading { get { return false; } }
+		public uint maxRange { get { return 1; } }
+		public IScore localUserScore { get; private set; }
+		public IScore[] scores { get { return localUserScore == null ? new IScore[0] : new IScore[] { localUserScore }; } }
+		public void SetUserFilter(string[] userIDs) { }
+
+		/// <summary>The boards the user has sent to, the last sent first.</summary>
+		public static void LoadLeaderboards(int startIndex, int count, Action<ILeaderboard[]> callback) {
+			List<ILeaderboard> list = new List<ILeaderboard>();
+			for (int i = Score.boards.Count - startIndex; i >= 0 && i < Score.boards.Count && list.Count < count; i--)
+				list.Add(new Leaderboard { id = Score.boards[i] });
+			if (callback != null) callback(list.ToArray());
+		}
+		/// <summary>The local user's best on this board; being its only player, rank 1.</summary>
+		public void LoadScores(Action<bool> callback) {
+			long v;
+			bool ok = Authorizer.IsAuthorized() && Score.best.TryGetValue(id, out v);
+			if (ok) localUserScore = new Score(id, Score.best[id]) { rank = 1 };
+			if (callback != null) callback(ok);
+		}
+	}
+
+	public static class Dashboard
+	{
+		public static void Launch(Hashtable param) {
+			List<string> parts = new List<string>();
+			foreach (DictionaryEntry e in param) parts.Add(e.Key + "=" + e.Value);
+			parts.Sort(StringComparer.Ordinal);
+			Engine.Record("gree: dashboard " + string.Join(" ", parts));
+		}
+	}
+
+	public class PaymentItem
+	{
+		public readonly string itemId, itemName, imageUrl, description;
+		public readonly double unitPrice;
+		public readonly int quantity;
+		public PaymentItem(string itemId, string itemName, double unitPrice, int quantity, string imageUrl, string description) {
+			this.itemId = itemId; this.itemName = itemName; this.unitPrice = unitPrice; this.quantity = quantity;
+			this.imageUrl = imageUrl; this.description = description;
+		}
+	}
+
+	/// <summary>No billing here: a request is cancelled and closed, and a payment never verifies, unless a
+	/// test has set paysForTest.</summary>
+	public static class Wallet
+	{
+		public static bool paysForTest;
+		static int _paymentNo;
+
+		public static void RequestPayment(List<PaymentItem> items, string message, string callbackUrl,
+			Action<string> success, Action<string> unknown, Action<string> finish, Action cancel, Action close) {
+			string paymentId = "payment" + (++_paymentNo);
+			Engine.Record("gree: payment " + paymentId + " of " + items.Count + " item(s), " + (paysForTest ? "paid (test)" : "unpaid"));
+			if (paysForTest) {
+				if (success != null) success(paymentId);
+				if (finish != null) finish(paymentId);
+			} else if (cancel != null) {
+				cancel();
+			}
+			if (close != null) close();
+		}
+		public static void VerifyPayment(string paymentId, Action<string> success, Action<string> error) {
+			if (paysForTest) { if (success != null) success(paymentId); }
+			else if (error != null) error("payment " + paymentId + " is not verified");
+		}
+	}
+}
