@@ -374,11 +374,11 @@ public class AI : MonoBehaviour {
             // ランダムにノードを更新.
             if (_nextNode.GetGraphNum() > 1) {
                 // With more than one neighbour, redraw until the result is not the node just
-                // reached.
+                // left.
                 do  {
                     nextNode = _nextNode.GetRandomNode();
 
-                } while (nextNode == _nextNode);
+                } while (nextNode == _nowNode);
             } else {
                 nextNode = _nextNode.GetRandomNode();
             }

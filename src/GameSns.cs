@@ -20,7 +20,7 @@ public class GameSns : GameController {
 	protected int _stageNo;
 	protected IslandTableData _islandData;
 	protected int _resultCoin;
-	protected bool _isEquipWait;
+	protected int _equipFrame;
 
 	// edition取得
 	public override Edition GetEdition() {
@@ -84,8 +84,8 @@ public class GameSns : GameController {
 		InitStatusMessage();
 		_resultCoin = 0;
 		_timer = 0f;
-		// equipment goes on after the player's Start (its Reset clears drinks and capsules)
-		_isEquipWait = true;
+		// equipment goes on next frame, after the player's Start (its Reset clears drinks and capsules)
+		_equipFrame = Time.frameCount + 1;
 
 		SetGameMode(GameMode.Battle);
 		SetGameModeState((int)BattleState.BattleNow);
@@ -96,8 +96,7 @@ public class GameSns : GameController {
 
 		if (GameMode.Battle.Equals(GetGameMode()) && GetGameModeState() == (int)BattleState.BattleNow) {
 
-			if (_isEquipWait) {
-				_isEquipWait = false;
+			if (Time.frameCount == _equipFrame) {
 				SetEquipment();
 			}
 

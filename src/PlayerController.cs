@@ -128,6 +128,8 @@ public class PlayerController : MonoBehaviour {
 			// Screen x/y map to world x/z so the push stays on the ground plane.
 			Vector3 d = new Vector3((p2 - p1).x, 0, (p2 - p1).y);
 			_character.SetMoveForce(d.normalized, t);
+			// 軌跡を表示
+			((MouseTracker)FindObjectOfType(typeof(MouseTracker))).SetTrackerPosition(mouseStartPosition, mouseEndPosition);
 			
 			// Only flicks that actually applied force are counted.
 			this._moveCount++;

@@ -85,7 +85,7 @@ public class StateAttackCharacter : StateMachine {
                 if (Random.Range(0, rnd) != 0) {
                     targetPosition = target.transform.position;
                 } else {
-                    targetPosition = GetRandomDirection();
+                    targetPosition = _characterObj.transform.position + GetRandomDirection();
 					speed = _AI.GetDashSpeed();
                 }
             }

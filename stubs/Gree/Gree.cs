@@ -56,14 +56,12 @@ namespace Gree
 		public string formattedValue { get { return value.ToString(); } }
 		public string userID { get { return Authorizer.IsAuthorized() ? Authorizer.user.id : null; } }
 
-		/// <summary>Keeps the score where it beats the user's best; calls back whether one is signed in.</summary>
+		/// <summary>Keeps the score where it beats the signed-in user's best; calls back whether one is signed in.</summary>
 		public void ReportScore(Action<bool> callback) {
 			bool ok = Authorizer.IsAuthorized();
-			if (ok) {
-				long old;
-				if (!best.TryGetValue(leaderboardID, out old)) boards.Add(leaderboardID);
-				if (!best.ContainsKey(leaderboardID) || value > old) best[leaderboardID] = value;
-			}
+			if (!boards.Contains(leaderboardID)) boards.Add(leaderboardID);
+			long old;
+			if (ok && (!best.TryGetValue(leaderboardID, out old) || value > old)) best[leaderboardID] = value;
 			Engine.Record("gree: report score " + value + " to " + leaderboardID + (ok ? "" : " (not signed in)"));
 			if (callback != null) callback(ok);
 		}

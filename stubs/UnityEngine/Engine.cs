@@ -28,6 +28,8 @@ namespace UnityEngine
 		public static readonly List<string> record = new List<string>();
 		/// <summary>The host builds the named scene (Application.LoadLevel hands it here).</summary>
 		public static Action<string> sceneBuilder;
+		/// <summary>The host finds and sends contacts after each physics step.</summary>
+		public static Action contactFinder;
 		public static int frameCount;
 
 		public static void Record(string line) { record.Add(line); }
@@ -35,7 +37,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene, the clock and the recorded lines (a new run).</summary>
 		public static void Reset() {
 			_objects.Clear(); _destroyQueue.Clear(); _scheduled.Clear(); _coroutines.Clear(); record.Clear();
-			_levelToLoad = null; frameCount = 0;
+			_levelToLoad = null; frameCount = 0; contactFinder = null;
 			Time.Reset(); Input.Reset(); Camera._main = null; Resources.ClearCache();
 		}
 
@@ -179,6 +181,7 @@ namespace UnityEngine
 					Rigidbody rb = go.GetComponent<Rigidbody>();
 					if (rb) rb.PhysicsStep(Time.fixedDeltaTime);
 				}
+				if (contactFinder != null) contactFinder();
 			}
 			Time.EndFixed();
 			foreach (MonoBehaviour mb in Behaviours()) if (mb._started) Invoke(mb, "Update", null);
@@ -347,7 +350,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads Resources/&lt;path&gt;.&lt;ext&gt; beside the program; the extension gives the kind
-	/// of asset. Nothing found gives null.</summary>
+	/// of asset. A .prefab lists its child paths, one a line; each child gets a renderer. Nothing found
+	/// gives null.</summary>
 	public static partial class Resources
 	{
 		public static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -390,6 +394,7 @@ namespace UnityEngine
 						if (next == null) {
 							next = GameObject.CreatePrefab(part).transform;
 							next.SetParent(t, false);
+							next.gameObject.AddComponent<MeshRenderer>().material = new Material((Shader)null) { name = part };
 						}
 						t = next;
 					}

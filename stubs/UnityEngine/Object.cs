@@ -19,7 +19,8 @@ namespace UnityEngine
 		static int _nextId = 1;
 		readonly int _id = _nextId++;
 		internal bool _destroyed;
-		public string name = "";
+		string _name = "";
+		public virtual string name { get { return _name; } set { _name = value; } }
 
 		public int GetInstanceID() { return _id; }
 
@@ -222,6 +223,7 @@ namespace UnityEngine
 
 		internal override bool IsAlive() { return !_destroyed && _gameObject != null && !_gameObject._destroyed; }
 
+		public override string name { get { return _gameObject.name; } set { _gameObject.name = value; } }
 		public GameObject gameObject { get { return _gameObject; } }
 		public Transform transform { get { return _gameObject.transform; } }
 		public string tag { get { return _gameObject.tag; } set { _gameObject.tag = value; } }

@@ -110,7 +110,9 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material;
+		PhysicMaterial _material;
+		/// <summary>As in Unity, never null: a collider without one gets its own default material.</summary>
+		public PhysicMaterial material { get { return _material ?? (_material = new PhysicMaterial("Default")); } set { _material = value; } }
 		public PhysicMaterial sharedMaterial { get { return material; } set { material = value; } }
 		public Rigidbody attachedRigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 		public virtual Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }

@@ -147,10 +147,12 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { AnimationState s; return _states.TryGetValue(name, out s) && s.enabled; }
 		public bool Play() { return Play(clip != null ? clip.name : "default"); }
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
+		/// <summary>A clip already playing goes on from where it is.</summary>
 		public bool Play(string name, PlayMode mode) {
-			foreach (AnimationState other in _states.Values) other.enabled = false;
+			foreach (AnimationState other in _states.Values) if (other.name != name) other.enabled = false;
 			AnimationState s = this[name];
-			s.enabled = true; s.time = 0;
+			if (!s.enabled) s.time = 0;
+			s.enabled = true;
 			playingClip = name;
 			return true;
 		}
