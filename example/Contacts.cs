@@ -76,17 +76,21 @@ public static class Contacts
 
 		// bodies on the island and in the sea
 		foreach (Shape s in shapes) {
-			if (!s.body || s.body.isKinematic || s.body.transform != s.collider.transform) continue;
-			Vector3 p = s.body.transform.position;
+			if (!s.body) continue;
+			Vector3 p = s.center;
+			if (s.collider.isTrigger) {
+				// a trigger carried by a body (a smash on its character) touches the island too
+				foreach (Collider f in fields)
+					if (OnField(f, p, s.radius)) Touch(s.collider, f, true, -s.body.velocity, p, Vector3.down);
+				continue;
+			}
+			if (s.body.isKinematic || s.body.transform != s.collider.transform) continue;
+			p = s.body.transform.position;
 			bool supported = false;
 			foreach (Collider f in fields) {
-				Vector3 c = f.transform.position;
-				float r = new Vector2(p.x - c.x, p.z - c.z).magnitude;
-				float h = p.y - c.y;
-				bool inside = h > -0.5f && h < standHeight && (f.gameObject.tag == "Ground" ? r < fieldRadius : r >= fieldRadius && r < fieldRadius + edgeWidth);
-				if (inside) {
+				if (OnField(f, p, 0f)) {
 					supported = true;
-					Touch(s.collider, f, false, -s.body.velocity, new Vector3(p.x, c.y, p.z), Vector3.down);
+					Touch(s.collider, f, false, -s.body.velocity, new Vector3(p.x, f.transform.position.y, p.z), Vector3.down);
 				}
 			}
 			foreach (Collider plane in planes) {
@@ -110,6 +114,15 @@ public static class Contacts
 			bool trigger = pair.Key.isTrigger || pair.Value.isTrigger;
 			Send(pair.Key, pair.Value, trigger, "Exit", Vector3.zero, Vector3.zero, Vector3.zero);
 		}
+	}
+
+	/// <summary>Whether a point (with a radius) stands on the field disc or the edge ring.</summary>
+	static bool OnField(Collider f, Vector3 p, float radius) {
+		Vector3 c = f.transform.position;
+		float r = new Vector2(p.x - c.x, p.z - c.z).magnitude;
+		float h = p.y - c.y;
+		if (h <= -0.5f - radius || h >= standHeight + radius) return false;
+		return f.gameObject.tag == "Ground" ? r < fieldRadius + radius : r + radius >= fieldRadius && r - radius < fieldRadius + edgeWidth;
 	}
 
 	/// <summary>relativeVelocity is b's velocity less a's, as the side a receives it.</summary>

@@ -350,7 +350,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads Resources/&lt;path&gt;.&lt;ext&gt; beside the program; the extension gives the kind
-	/// of asset. A .prefab lists its child paths, one a line; each child gets a renderer. Nothing found
+	/// of asset. A .prefab lists its child paths, one a line; each child, or a root with none, gets a renderer. Nothing found
 	/// gives null.</summary>
 	public static partial class Resources
 	{
@@ -399,6 +399,7 @@ namespace UnityEngine
 						t = next;
 					}
 				}
+				if (go.transform.childCount == 0) go.AddComponent<MeshRenderer>().material = new Material((Shader)null) { name = name };
 				return go;
 			}
 			return null;
