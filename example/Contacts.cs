@@ -1,7 +1,7 @@
 // The host's part of physics, which the engine stand-in leaves out: after each physics step it finds
 // contacts between colliders (spheres and boxes as spheres; the island's field and edge as a disc and a
 // ring, the sea's FallZone and DeadZone as planes), sends OnTrigger*/OnCollision* to both sides, keeps
-// bodies on the island and apart, and lets the unsupported ones fall.
+// bodies on the island and apart with friction, and lets the unsupported ones fall to the DeadZone.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -86,19 +86,26 @@ public static class Contacts
 			}
 			if (s.body.isKinematic || s.body.transform != s.collider.transform) continue;
 			p = s.body.transform.position;
-			bool supported = false;
+			Collider supported = null;
 			foreach (Collider f in fields) {
 				if (OnField(f, p, 0f)) {
-					supported = true;
+					supported = f;
 					Touch(s.collider, f, false, -s.body.velocity, new Vector3(p.x, f.transform.position.y, p.z), Vector3.down);
 				}
 			}
 			foreach (Collider plane in planes) {
-				if (p.y < plane.transform.position.y)
+				if (p.y < plane.transform.position.y) {
 					Touch(s.collider, plane, plane.isTrigger, -s.body.velocity, p, Vector3.down);
+					if (!plane.isTrigger) supported = plane;
+				}
 			}
 			if (supported) {
-				if (s.body.velocity.y < 0) s.body.velocity = new Vector3(s.body.velocity.x, 0, s.body.velocity.z);
+				// resting on it: no fall, and sliding slowed by friction (Unity's average of the two materials)
+				Vector3 v = s.body.velocity;
+				Vector3 slide = new Vector3(v.x, 0, v.z);
+				float slow = (s.collider.material.dynamicFriction + supported.material.dynamicFriction) * 0.5f * Gravity * dt;
+				slide = slide.magnitude <= slow ? Vector3.zero : slide - slide.normalized * slow;
+				s.body.velocity = new Vector3(slide.x, Mathf.Max(v.y, 0), slide.z);
 			} else if (s.body.useGravity) {
 				s.body.velocity += Vector3.down * Gravity * dt;
 			}

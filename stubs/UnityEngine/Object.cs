@@ -253,7 +253,7 @@ namespace UnityEngine
 			for (Type t = GetType(); t != null && t != typeof(Component); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsInitOnly || f.IsNotSerialized && !engineType) continue;
+					if (f.IsInitOnly) continue;
 					object v = f.GetValue(this);
 					Object uo = v as Object;
 					if (!ReferenceEquals(uo, null) && map.ContainsKey(uo)) v = map[uo];
