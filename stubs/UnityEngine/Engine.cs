@@ -76,8 +76,11 @@ namespace UnityEngine
 			try {
 				result = m.Invoke(c, m.GetParameters().Length == 1 ? new object[] { arg } : null);
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
+				// as in Unity, a script's exception is logged and the frame goes on
+				Exception inner = e.InnerException;
+				string at = inner.StackTrace == null ? "" : inner.StackTrace.Split('\n')[0].Trim();
+				Record("exception: " + inner.GetType().Name + ": " + inner.Message + " " + at);
+				return true;
 			}
 			if (result is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
 			return true;
