@@ -44,7 +44,7 @@ namespace Gree
 
 	public class Score : IScore
 	{
-		/// <summary>The local user's best score by leaderboard, the order they were first sent in.</summary>
+		/// <summary>The local user's best score by leaderboard, and the boards in the order last sent to.</summary>
 		internal static readonly Dictionary<string, long> best = new Dictionary<string, long>();
 		internal static readonly List<string> boards = new List<string>();
 
@@ -59,7 +59,8 @@ namespace Gree
 		/// <summary>Keeps the score where it beats the signed-in user's best; calls back whether one is signed in.</summary>
 		public void ReportScore(Action<bool> callback) {
 			bool ok = Authorizer.IsAuthorized();
-			if (!boards.Contains(leaderboardID)) boards.Add(leaderboardID);
+			boards.Remove(leaderboardID);
+			boards.Add(leaderboardID);
 			long old;
 			if (ok && (!best.TryGetValue(leaderboardID, out old) || value > old)) best[leaderboardID] = value;
 			Engine.Record("gree: report score " + value + " to " + leaderboardID + (ok ? "" : " (not signed in)"));

@@ -38,7 +38,8 @@ namespace UnityEngine
 		public static void Reset() {
 			_objects.Clear(); _destroyQueue.Clear(); _scheduled.Clear(); _coroutines.Clear(); record.Clear();
 			_levelToLoad = null; frameCount = 0; contactFinder = null;
-			Time.Reset(); Input.Reset(); Camera._main = null; Resources.ClearCache();
+			Time.Reset(); Input.Reset(); Camera._main = null; Resources.ClearCache(); PlayerPrefs.Reload();
+			Application.loadedLevelName = ""; Random.seed = 1;
 		}
 
 		internal static void Register(GameObject go) { _objects.Add(go); }
@@ -330,6 +331,8 @@ namespace UnityEngine
 			}
 			return _values;
 		}
+		/// <summary>A new run reads the file again.</summary>
+		internal static void Reload() { _values = null; }
 		static void Set(string key, string value) { Values()[key] = value; Save(); }
 		static string Get(string key) { string v; return Values().TryGetValue(key, out v) ? v : null; }
 

@@ -1,0 +1,111 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 15: GreeController on the GameController object: leaderboard, dashboards, wallet.</summary>
+public class GreeTests
+{
+	// The GREE stand-in keeps every board's best score for the whole test run, so each test sends to boards
+	// of its own.
+	static GreeController Controller()
+	{
+		TestScene.StartBattle();
+		return Gm.ctrl.GetComponent<GreeController>();
+	}
+
+	static GreePaymentProgress Pay(GreeController gree, bool bypass)
+	{
+		gree.InitPaymentProgress();
+		gree.WalletPayment("item1", "Super Wing", 100, 1, "http://img.example/wing.png", "a wing", bypass);
+		return gree.GetPaymentProgress();
+	}
+
+	[Fact]
+	public void SentScoreComesBackWithItsRankAndIsTheSavedHighScore()
+	{
+		GreeController gree = Controller();
+
+		gree.SendLeaderboard(9101, 1234);
+
+		Assert.Equal(1234, gree.GetLeaderboardHighScore(9101));
+		Assert.Equal(1, gree.GetLeaderboardRanking(9101));
+		Assert.Equal(1234, PlayerPrefs.GetInt("HighScore"));
+	}
+
+	[Fact]
+	public void ALowerScoreLeavesTheHighScore()
+	{
+		GreeController gree = Controller();
+
+		gree.SendLeaderboard(9102, 800);
+		gree.SendLeaderboard(9102, 300);
+
+		Assert.Equal(800, gree.GetLeaderboardHighScore(9102));
+		Assert.Equal(800, PlayerPrefs.GetInt("HighScore"));
+	}
+
+	[Fact]
+	public void HighScoreIsTheSentBoardsAfterAnotherBoardWasSent()
+	{
+		GreeController gree = Controller();
+
+		gree.SendLeaderboard(9103, 300);
+		gree.SendLeaderboard(9104, 100);
+		gree.SendLeaderboard(9103, 500);
+
+		Assert.Equal(500, gree.GetLeaderboardHighScore(9103));
+		Assert.Equal(500, PlayerPrefs.GetInt("HighScore"));
+	}
+
+	[Fact]
+	public void NoScoreSentGivesNoHighScoreOrRank()
+	{
+		GreeController gree = Controller();
+
+		Assert.Equal(0, gree.GetLeaderboardHighScore(9105));
+		Assert.Equal(0, gree.GetLeaderboardRanking(9105));
+	}
+
+	[Fact]
+	public void DashboardsAreLaunchedWithTheirParameters()
+	{
+		GreeController gree = Controller();
+
+		gree.LaunchDashBoardOfTop();
+		gree.LaunchDashBoardOfLeaderboardRanking(1001);
+
+		Assert.Contains("gree: dashboard KeyMode=1 app_id=YOUR_GREE_APP_ID user_id=1", Engine.record);
+		Assert.Contains("gree: dashboard KeyMode=3 app_id=YOUR_GREE_APP_ID leaderboard_id=1001 user_id=1", Engine.record);
+	}
+
+	[Fact]
+	public void WalletPaymentEndsInErrorWhenUnpaid()
+	{
+		GreeController gree = Controller();
+
+		Assert.Equal(GreePaymentProgress.Error, Pay(gree, false));
+		Assert.Contains("gree: payment", string.Join("\n", Engine.record));
+	}
+
+	[Fact]
+	public void WalletPaymentSucceedsWhenPaid()
+	{
+		GreeController gree = Controller();
+
+		Gree.Wallet.paysForTest = true;
+		try {
+			Assert.Equal(GreePaymentProgress.Successed, Pay(gree, false));
+		}
+		finally {
+			Gree.Wallet.paysForTest = false;
+		}
+	}
+
+	[Fact]
+	public void BypassedPaymentSucceedsWithoutTheWallet()
+	{
+		GreeController gree = Controller();
+
+		Assert.Equal(GreePaymentProgress.Successed, Pay(gree, true));
+		Assert.DoesNotContain("gree: payment", string.Join("\n", Engine.record));
+	}
+}
