@@ -35,9 +35,22 @@ namespace UnityEngine
 	public partial class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material material;
-		public Material sharedMaterial { get { return material; } set { material = value; } }
+		Material _material;
+		bool _ownMaterial;
+		/// <summary>As in Unity, the first read gives this renderer its own copy of the shared material.</summary>
+		public Material material {
+			get {
+				if (!_ownMaterial && _material != null) { _material = new Material(_material); _ownMaterial = true; }
+				return _material;
+			}
+			set { _material = value; _ownMaterial = true; }
+		}
+		public Material sharedMaterial { get { return _material; } set { _material = value; _ownMaterial = false; } }
 		public Material[] materials { get { return new Material[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
+		internal override void CopyFieldsTo(Component dst, Dictionary<Object, Object> map) {
+			base.CopyFieldsTo(dst, map);
+			((Renderer)dst)._ownMaterial = false;
+		}
 		public bool castShadows, receiveShadows;
 		public bool isVisible { get { return enabled; } }
 	}
