@@ -202,7 +202,8 @@ public static class Host
 		g._prefabSmashThrow = Prefab("SmashThrow", null, typeof(SmashThrow));
 		GameObject ice = Prefab("SmashChildIce", null, typeof(SmashIce));
 		Body(ice, false, 1f);
-		ice.AddComponent<SphereCollider>().radius = 0.4f;
+		Trigger<SphereCollider>(ice).radius = 1f;
+		ice.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
 		ice.GetComponent<SmashIce>()._prefabIceCube = Prefab("IceCube", null, typeof(MeshRenderer));
 		ice.GetComponent<SmashIce>()._prefabIceSphere = Prefab("IceSphere", null, typeof(MeshRenderer));
 		g._prefabSmashChildIce = ice;

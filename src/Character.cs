@@ -943,6 +943,7 @@ public class Character : MonoBehaviour
 		float scale = transform.localScale.x;
 		float scaleBase = _size;
 		float add = 0.022f;
+		scaleMax = Mathf.Min(scaleMax, 3.0f);	// SetSize caps the scale at 3
 		switch(_capsuleState){
 		case CapsuleState.Start:
 			if(scale < scaleMax){

@@ -148,19 +148,19 @@ public class Coin : MonoBehaviour
 	protected void SetCoinType()
 	{
 		CoinType type = CoinType.Yellow;
-		// r in [0,100): 0–38 can go red, 40–78 can go blue, and 39 and 79–99 are always yellow.
+		// r in [0,100): 0–39 can go red, 40–79 can go blue, and 80–99 are always yellow.
 		int r = Random.Range(0, 100);
-		if(r >= 0 && r < 39)
+		if(r >= SnsDef.RedCoinRangeMin && r <= SnsDef.RedCoinRangeMax)
 		{
 			int powerupNum = Gm.sns.GetInventoryItemNum(InventoryItemType.PowerupCoinRed);
-			// Each red power-up adds 8 of the 39 values; with 2 owned, r 0–15 gives red (16%), and
+			// Each red power-up adds 8 of the 40 values; with 2 owned, r 0–15 gives red (16%), and
 			// 5 or more covers the whole band.
 			if(r < (int)(powerupNum * 8))			// ×８倍計算
 			{
 				type = CoinType.Red;
 			}
 		}
-		else if(r >= 40 && r < 79)
+		else if(r >= SnsDef.BlueCoinRangeMin && r <= SnsDef.BlueCoinRangeMax)
 		{
 			int powerupNum = Gm.sns.GetInventoryItemNum(InventoryItemType.PowerupCoinBlue);
 			// The blue band is shifted to start at 0 so it uses the same ×8 rule as red.

@@ -51,7 +51,7 @@ public static class InventoryItemTypeExt
             case InventoryItemType.SmashSuperWing: return "Super Wing";
             case InventoryItemType.SmashSuperTornado: return "Super Tornado";
             case InventoryItemType.RecoveryHeart: return "Recovery Heart";
-            case InventoryItemType.EnhanceStrongDrink: return "Stroing Drink";
+            case InventoryItemType.EnhanceStrongDrink: return "Strong Drink";
             case InventoryItemType.EnhanceSuperCapsule: return "Super Capsule";
             case InventoryItemType.EnhanceMagnet: return "Magnet";
             case InventoryItemType.PowerupCoinRed: return "Red-point up";

@@ -58,8 +58,8 @@ public class Smash : MonoBehaviour
 	public virtual void FinishSmash()
 	{
 		// Clears the owner's link first, so nothing on the character keeps pointing at the
-		// destroyed smash.
-		_character._smash = null;
+		// destroyed smash; a smash that outlives its turn (a mine) leaves the owner's next one.
+		if(_character._smash == this) _character._smash = null;
 		Destroy(this.gameObject);
 	}
 

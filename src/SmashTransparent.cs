@@ -109,7 +109,7 @@ public class SmashTransparent : Smash {
 		_characterObj.rigidbody.useGravity = true;
 		_characterObj.collider.enabled = true;
 
-		_character.SetMaterial( _orgMaterial );
+		if( _orgMaterial ) { _character.SetMaterial( _orgMaterial ); }
 
 		_character.PlayIdleAnimation();
 
