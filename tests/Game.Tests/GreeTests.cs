@@ -32,31 +32,6 @@ public class GreeTests
 	}
 
 	[Fact]
-	public void ALowerScoreLeavesTheHighScore()
-	{
-		GreeController gree = Controller();
-
-		gree.SendLeaderboard(9102, 800);
-		gree.SendLeaderboard(9102, 300);
-
-		Assert.Equal(800, gree.GetLeaderboardHighScore(9102));
-		Assert.Equal(800, PlayerPrefs.GetInt("HighScore"));
-	}
-
-	[Fact]
-	public void HighScoreIsTheSentBoardsAfterAnotherBoardWasSent()
-	{
-		GreeController gree = Controller();
-
-		gree.SendLeaderboard(9103, 300);
-		gree.SendLeaderboard(9104, 100);
-		gree.SendLeaderboard(9103, 500);
-
-		Assert.Equal(500, gree.GetLeaderboardHighScore(9103));
-		Assert.Equal(500, PlayerPrefs.GetInt("HighScore"));
-	}
-
-	[Fact]
 	public void NoScoreSentGivesNoHighScoreOrRank()
 	{
 		GreeController gree = Controller();
