@@ -759,7 +759,7 @@ public class Character : MonoBehaviour
 			if(itemBox && IsEnableGetItem()){
 				ItemBoxType type = itemBox.GetItemBoxType();
 				bool isGet = false;
-				// Relies on the smash item types being contiguous from Hug to WolfSmash. A second
+				// Relies on the smash item types being contiguous from Wing to Glove. A second
 				// smash item is left in the box while one is equipped.
 				if(type >= Def.ItemBoxTypeSmashStart && type <= Def.ItemBoxTypeSmashEnd){
 					if(!IsEquipSmash()){
