@@ -2,6 +2,7 @@
 // inspector would assign), drives Unity's frame loop through the engine stand-in, plays the player's
 // flicks and prints what happens. The game's logic stays in src/.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
@@ -300,6 +301,19 @@ public static class Host
 			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0,-12} {1,-5} {2,-8} HP {3,5:F1}/{4,5:F1} at {5}",
 				go.name, c.GetGroupType(), c.GetState(), c.GetHp(), c.GetHpMax(), go.transform.position));
 		}
+	}
+	/// <summary>What the stage holds, by name.</summary>
+	public static void PrintStage()
+	{
+		SortedDictionary<string, int> counts = new SortedDictionary<string, int>();
+		foreach (Transform t in GameObject.Find("StageObject").transform) {
+			int n;
+			counts.TryGetValue(t.name, out n);
+			counts[t.name] = n + 1;
+		}
+		List<string> parts = new List<string>();
+		foreach (KeyValuePair<string, int> kv in counts) parts.Add(kv.Value > 1 ? kv.Key + " x" + kv.Value : kv.Key);
+		Console.WriteLine("  stage: " + string.Join(", ", parts));
 	}
 	public static void PrintRecord()
 	{

@@ -16,6 +16,8 @@ public static class Program
 			Console.WriteLine("SceneSns was not loaded");
 			return 1;
 		}
+		Engine.Step();
+		Host.PrintStage();
 		Host.PrintRecord();
 		int frames = (int)Math.Round(seconds / Time.frameStep);
 		int perSecond = (int)Math.Round(1f / Time.frameStep);
