@@ -14,10 +14,6 @@ namespace Gree
 		public User(string id, string nickname) { this.id = id; userName = nickname; }
 		public string id { get; private set; }
 		public string userName { get; private set; }
-		public string nickname { get { return userName; } }
-		public bool isFriend { get { return false; } }
-		public UserState state { get { return UserState.Online; } }
-		public Texture2D image { get { return null; } }
 	}
 
 	public static class Authorizer
@@ -52,9 +48,6 @@ namespace Gree
 		public string leaderboardID { get; set; }
 		public long value { get; set; }
 		public int rank { get; internal set; }
-		public DateTime date { get { return DateTime.Now; } }
-		public string formattedValue { get { return value.ToString(); } }
-		public string userID { get { return Authorizer.IsAuthorized() ? Authorizer.user.id : null; } }
 
 		/// <summary>Keeps the score where it beats the signed-in user's best; calls back whether one is signed in.</summary>
 		public void ReportScore(Action<bool> callback) {
@@ -73,13 +66,7 @@ namespace Gree
 		public string id { get; set; }
 		public UserScope userScope { get; set; }
 		public TimeScope timeScope { get; set; }
-		public UnityEngine.SocialPlatforms.Range range { get; set; }
-		public string title { get { return id; } }
-		public bool loading { get { return false; } }
-		public uint maxRange { get { return 1; } }
 		public IScore localUserScore { get; private set; }
-		public IScore[] scores { get { return localUserScore == null ? new IScore[0] : new IScore[] { localUserScore }; } }
-		public void SetUserFilter(string[] userIDs) { }
 
 		/// <summary>The boards the user has sent to, the last sent first.</summary>
 		public static void LoadLeaderboards(int startIndex, int count, Action<ILeaderboard[]> callback) {

@@ -19,9 +19,6 @@ namespace UnityEngine
 		static readonly List<GameObject> _objects = new List<GameObject>();
 		static readonly List<KeyValuePair<Object, float>> _destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
-		class Scheduled { public MonoBehaviour owner; public string method; public float time, repeat; }
-		static readonly List<Scheduled> _scheduled = new List<Scheduled>();
-		static readonly List<Coroutine> _coroutines = new List<Coroutine>();
 		static string _levelToLoad;
 
 		/// <summary>What the stand-ins recorded since the host last cleared it.</summary>
@@ -36,7 +33,7 @@ namespace UnityEngine
 
 		/// <summary>Empties the scene, the clock and the recorded lines (a new run).</summary>
 		public static void Reset() {
-			_objects.Clear(); _destroyQueue.Clear(); _scheduled.Clear(); _coroutines.Clear(); record.Clear();
+			_objects.Clear(); _destroyQueue.Clear(); record.Clear();
 			_levelToLoad = null; frameCount = 0; contactFinder = null;
 			Time.Reset(); Input.Reset(); Camera._main = null; Resources.ClearCache(); PlayerPrefs.Reload();
 			Application.loadedLevelName = ""; Random.seed = 1;
@@ -47,14 +44,6 @@ namespace UnityEngine
 			foreach (GameObject go in _objects.ToArray()) if (!go._destroyed && go.activeInHierarchy) yield return go;
 		}
 		public static GameObject[] AllObjects() { return _objects.FindAll(g => !g._destroyed).ToArray(); }
-
-		internal static Type FindType(string name) {
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
-				Type t = a.GetType(name);
-				if (t != null) return t;
-			}
-			return null;
-		}
 
 		// ---- messages ----
 		static MethodInfo FindMethod(Type type, string name, bool withArg) {
@@ -73,9 +62,8 @@ namespace UnityEngine
 		internal static bool Invoke(Component c, string name, object arg) {
 			MethodInfo m = FindMethod(c.GetType(), name, true);
 			if (m == null) return false;
-			object result;
 			try {
-				result = m.Invoke(c, m.GetParameters().Length == 1 ? new object[] { arg } : null);
+				m.Invoke(c, m.GetParameters().Length == 1 ? new object[] { arg } : null);
 			} catch (TargetInvocationException e) {
 				// as in Unity, a script's exception is logged and the frame goes on
 				Exception inner = e.InnerException;
@@ -83,7 +71,6 @@ namespace UnityEngine
 				Record("exception: " + inner.GetType().Name + ": " + inner.Message + " " + at);
 				return true;
 			}
-			if (result is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)result);
 			return true;
 		}
 
@@ -145,31 +132,8 @@ namespace UnityEngine
 			}
 		}
 
-		// ---- Invoke and coroutines ----
-		internal static void Schedule(MonoBehaviour mb, string method, float time, float repeat) {
-			_scheduled.Add(new Scheduled { owner = mb, method = method, time = time, repeat = repeat });
-		}
-		internal static void CancelSchedule(MonoBehaviour mb, string method) {
-			_scheduled.RemoveAll(s => s.owner == (object)mb && (method == null || s.method == method));
-		}
-		internal static bool IsScheduled(MonoBehaviour mb, string method) {
-			return _scheduled.Exists(s => s.owner == (object)mb && s.method == method);
-		}
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine) {
-			Coroutine co = new Coroutine { owner = mb, routine = routine };
-			_coroutines.Add(co);
-			StepCoroutine(co);
-			return co;
-		}
-		internal static void StopCoroutines(MonoBehaviour mb) { _coroutines.RemoveAll(c => c.owner == (object)mb); }
-		static void StepCoroutine(Coroutine co) {
-			if (!co.owner || !co.routine.MoveNext()) { _coroutines.Remove(co); return; }
-			WaitForSeconds w = co.routine.Current as WaitForSeconds;
-			co.wakeTime = w != null ? Time.time + w.seconds : 0;
-		}
-
 		// ---- frame loop ----
-		/// <summary>Runs one frame: Start, FixedUpdate and the physics step, Update, timed calls, engine
+		/// <summary>Runs one frame: Start, FixedUpdate and the physics step, Update, engine
 		/// components, OnGUI, then destruction and a requested scene load.</summary>
 		public static void Step() {
 			frameCount++;
@@ -189,13 +153,6 @@ namespace UnityEngine
 			}
 			Time.EndFixed();
 			foreach (MonoBehaviour mb in Behaviours()) if (mb._started) Invoke(mb, "Update", null);
-			foreach (Scheduled s in _scheduled.ToArray()) {
-				if (s.time > Time.time) continue;
-				if (s.repeat > 0) s.time += s.repeat; else _scheduled.Remove(s);
-				if (s.owner) Invoke(s.owner, s.method, null);
-			}
-			foreach (Coroutine co in _coroutines.ToArray()) if (co.wakeTime <= Time.time) StepCoroutine(co);
-			foreach (MonoBehaviour mb in Behaviours()) if (mb._started) Invoke(mb, "LateUpdate", null);
 			foreach (GameObject go in ActiveObjects())
 				foreach (Component c in go._components.ToArray()) if (!c._destroyed) c.EngineUpdate();
 			Event.current = new Event { type = EventType.Repaint };
@@ -208,7 +165,7 @@ namespace UnityEngine
 			if (_levelToLoad != null) {
 				string level = _levelToLoad;
 				_levelToLoad = null;
-				foreach (GameObject go in _objects.ToArray()) if (!go._keepOnLoad && go.transform.parent == null) DestroyNow(go);
+				foreach (GameObject go in _objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
 				Camera._main = null;
 				Application.loadedLevelName = level;
 				if (sceneBuilder != null) sceneBuilder(level);
@@ -237,10 +194,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 1f / 30f;
 		public static float time { get { return _inFixed ? _fixedTime : _time; } }
 		public static float deltaTime { get { return _inFixed ? fixedDeltaTime : _deltaTime; } }
-		public static float fixedTime { get { return _fixedTime; } }
-		public static float realtimeSinceStartup { get { return _realtime; } }
-		public static float timeSinceLevelLoad { get { return _time; } }
-		public static float smoothDeltaTime { get { return _deltaTime; } }
 		public static int frameCount { get { return Engine.frameCount; } }
 		internal static void Reset() { _time = _deltaTime = _fixedTime = _realtime = 0; timeScale = 1f; _inFixed = false; }
 		internal static void BeginFrame() { _deltaTime = frameStep * timeScale; _time += _deltaTime; _realtime += frameStep; }
@@ -253,8 +206,6 @@ namespace UnityEngine
 		internal static void EndFixed() { _inFixed = false; }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Mouse0 = 323 }
-
 	/// <summary>The mouse is what the host sets with SetMouse; button edges are found per frame.</summary>
 	public static partial class Input
 	{
@@ -264,27 +215,19 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && _pressed; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && _down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && _up; }
-		public static bool GetKey(KeyCode key) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static int touchCount { get { return 0; } }
 		public static void SetMouse(Vector2 position, bool pressed) { _mouse = new Vector3(position.x, position.y, 0); _pressed = pressed; }
 		internal static void Reset() { _mouse = Vector3.zero; _pressed = _wasPressed = _down = _up = false; }
 		internal static void BeginFrame() { _down = _pressed && !_wasPressed; _up = !_pressed && _wasPressed; _wasPressed = _pressed; }
 	}
 
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
-
 	public static partial class Screen
 	{
 		public static int width = 960;
 		public static int height = 640;
-		public static float dpi = 326;
-		public static bool sleepTimeout;
-		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
-	public enum SystemLanguage { Chinese = 6, English = 10, French = 14, German = 15, Japanese = 22, Korean = 23, Unknown = 42 }
+	public enum RuntimePlatform { OSXEditor = 0, Android = 11 }
+	public enum SystemLanguage { Chinese = 6, English = 10, Japanese = 22 }
 
 	public static partial class Application
 	{
@@ -295,21 +238,13 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage =
 			CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ja" ? SystemLanguage.Japanese : SystemLanguage.English;
 		public static string loadedLevelName = "";
-		public static int targetFrameRate = 30;
-		public static bool runInBackground;
 		public static void LoadLevel(string name) { Engine.Record("LoadLevel " + name); Engine.RequestLevel(name); }
-		public static void OpenURL(string url) { Engine.Record("OpenURL " + url); }
-		public static void Quit() { Engine.Record("Quit"); }
 	}
 
 	public static partial class Debug
 	{
 		public static void Log(object message) { Engine.Record("log: " + message); }
-		public static void LogWarning(object message) { Engine.Record("warning: " + message); }
 		public static void LogError(object message) { Engine.Record("error: " + message); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 	}
 
 	/// <summary>Saved values, kept in a file (filePath) so that what one run saves the next run reads.</summary>
@@ -342,14 +277,9 @@ namespace UnityEngine
 			File.WriteAllLines(filePath, lines);
 		}
 		public static bool HasKey(string key) { return Get(key) != null; }
-		public static void DeleteKey(string key) { Values().Remove(key); Save(); }
-		public static void DeleteAll() { Values().Clear(); Save(); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return int.TryParse(Get(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue; }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { float v; return float.TryParse(Get(key), NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Get(key) ?? defaultValue; }
@@ -380,8 +310,6 @@ namespace UnityEngine
 			_cache[path] = asset;
 			return asset;
 		}
-		public static Object Load(string path, Type type) { Object o = Load(path); return type.IsInstanceOfType(o) ? o : null; }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		static Object LoadFile(string f, string name) {
 			switch (Path.GetExtension(f).ToLowerInvariant()) {
 			case ".csv": case ".txt": return new TextAsset(File.ReadAllText(f)) { name = name };
@@ -413,7 +341,7 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
-	public partial class AsyncOperation : YieldInstruction { public bool isDone { get { return true; } } }
+	public partial class AsyncOperation { }
 
 	public partial class TextAsset : Object
 	{

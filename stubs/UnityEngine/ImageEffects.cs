@@ -5,11 +5,8 @@ using UnityEngine;
 public partial class MotionBlur : MonoBehaviour
 {
 	public float blurAmount = 0.8f;
-	public bool extraBlur;
 }
 
 public partial class BloomAndLensFlares : MonoBehaviour
 {
-	public float bloomIntensity = 1f;
-	public bool lensflares = true;
 }

@@ -9,7 +9,7 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-	public enum Space { World = 0, Self = 1 }
+	public enum Space { Self = 1 }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
@@ -35,35 +35,18 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Object && this == (Object)o; }
 		public override int GetHashCode() { return _id; }
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) {
 			if (!obj) return;
 			Engine.QueueDestroy(obj, Time.time + t);
 		}
-		public static void DestroyImmediate(Object obj) { if (obj) Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) {
-			GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
-			if (go) go.transform.root.gameObject._keepOnLoad = true;
-		}
 
-		public static Object Instantiate(Object original) {
-			if (original is GameObject) return Engine.Clone((GameObject)original, null, null);
-			if (original is Component) return Engine.Clone(((Component)original).gameObject, null, null).GetComponent(original.GetType());
-			return original.CloneAsset();
-		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			if (original is Component) return Engine.Clone(((Component)original).gameObject, position, rotation).GetComponent(original.GetType());
 			return Engine.Clone((GameObject)original, position, rotation);
 		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-		internal virtual Object CloneAsset() { Object o = (Object)MemberwiseClone(); return o; }
 
-		public static T FindObjectOfType<T>() where T : Component {
-			foreach (GameObject go in Engine.ActiveObjects()) { T c = go.GetComponent<T>(); if (c) return c; }
-			return null;
-		}
 		public static Object FindObjectOfType(Type type) {
 			foreach (GameObject go in Engine.ActiveObjects()) { Component c = go.GetComponent(type); if (c) return c; }
 			return null;
@@ -80,11 +63,9 @@ namespace UnityEngine
 		internal readonly List<Component> _components = new List<Component>();
 		internal bool _activeSelf = true;
 		internal bool _inScene;
-		internal bool _keepOnLoad;
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool inScene) {
 			this.name = name;
@@ -101,8 +82,6 @@ namespace UnityEngine
 		public bool activeInHierarchy {
 			get { return _activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-		public bool isPrefab { get { return !_inScene; } }
 
 		public void SetActive(bool value) {
 			bool was = activeInHierarchy;
@@ -113,7 +92,6 @@ namespace UnityEngine
 			foreach (Transform t in transform) t.gameObject.SetActiveRecursively(value);
 			SetActive(value);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		internal Component AddComponentInternal(Type type) {
 			Component c = (Component)Activator.CreateInstance(type, true);
@@ -127,20 +105,12 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(string className) {
-			Type t = Engine.FindType(className);
-			return t == null ? null : AddComponent(t);
-		}
 
 		public Component GetComponent(Type type) {
 			foreach (Component c in _components) if (type.IsInstanceOfType(c) && !c._destroyed) return c;
 			return null;
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(string type) {
-			foreach (Component c in _components) if (c.GetType().Name == type && !c._destroyed) return c;
-			return null;
-		}
 		public Component[] GetComponents(Type type) {
 			List<Component> list = new List<Component>();
 			foreach (Component c in _components) if (type.IsInstanceOfType(c) && !c._destroyed) list.Add(c);
@@ -167,9 +137,7 @@ namespace UnityEngine
 			foreach (Transform t in transform) t.gameObject.CollectInChildren(list, includeInactive);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			if (!activeInHierarchy) return;
 			bool received = false;
@@ -178,10 +146,6 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) {
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform t in transform) t.gameObject.BroadcastMessage(methodName, value, options);
-		}
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -189,7 +153,6 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public static GameObject Find(string name) {
 			if (name.Contains("/")) {
@@ -208,7 +171,6 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.ActiveObjects()) if (go.tag == tag) return go;
 			return null;
 		}
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
 			List<GameObject> list = new List<GameObject>();
 			foreach (GameObject go in Engine.ActiveObjects()) if (go.tag == tag) list.Add(go);
@@ -231,20 +193,11 @@ namespace UnityEngine
 		public Collider collider { get { return _gameObject.collider; } }
 		public Renderer renderer { get { return _gameObject.renderer; } }
 		public Animation animation { get { return _gameObject.animation; } }
-		public Camera camera { get { return _gameObject.camera; } }
 		public AudioSource audio { get { return _gameObject.audio; } }
-		public ParticleSystem particleSystem { get { return _gameObject.particleSystem; } }
-		public Component GetComponent(Type type) { return _gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return _gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return _gameObject.GetComponent(type); }
 		public T GetComponentInChildren<T>() where T : Component { return _gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return _gameObject.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return _gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public T[] GetComponents<T>() where T : Component { return _gameObject.GetComponents<T>(); }
-		public bool CompareTag(string t) { return _gameObject.tag == t; }
-		public void SendMessage(string methodName) { _gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { _gameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { _gameObject.SendMessage(methodName, value, options); }
 
 		/// <summary>Copies what Unity's serializer keeps: public and [SerializeField] fields; the engine's
 		/// own components keep all their fields.</summary>
@@ -268,26 +221,13 @@ namespace UnityEngine
 	public partial class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public partial class MonoBehaviour : Behaviour
 	{
 		public static void print(object message) { Debug.Log(message); }
-		public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, Time.time + time, 0); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Schedule(this, methodName, Time.time + time, repeatRate); }
-		public void CancelInvoke() { Engine.CancelSchedule(this, null); }
-		public void CancelInvoke(string methodName) { Engine.CancelSchedule(this, methodName); }
-		public bool IsInvoking(string methodName) { return Engine.IsScheduled(this, methodName); }
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 	}
 
-	public partial class Coroutine { internal IEnumerator routine; internal MonoBehaviour owner; internal float wakeTime; }
-	public partial class YieldInstruction { }
-	public sealed partial class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed partial class WaitForFixedUpdate : YieldInstruction { }
-	public sealed partial class WaitForEndOfFrame : YieldInstruction { }
 
 	public partial class Transform : Component, IEnumerable
 	{
@@ -300,7 +240,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
 		public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
 		public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
-		public Vector3 localEulerAngles { get { return _localRotation.eulerAngles; } set { _localRotation = Quaternion.Euler(value); } }
 
 		public Vector3 position {
 			get { return _parent == null ? _localPosition : _parent.TransformPoint(_localPosition); }
@@ -313,8 +252,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return _parent == null ? _localScale : Vector3.Scale(_parent.lossyScale, _localScale); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Transform parent {
 			get { return _parent; }
@@ -331,11 +268,8 @@ namespace UnityEngine
 				_localScale = scale;
 			}
 		}
-		public Transform root { get { return _parent == null ? this : _parent.root; } }
 		public int childCount { get { return _children.Count; } }
-		public Transform GetChild(int index) { return _children[index]; }
 		public IEnumerator GetEnumerator() { return _children.ToArray().GetEnumerator(); }
-		public void DetachChildren() { foreach (Transform t in _children.ToArray()) t.parent = null; }
 
 		public Transform Find(string path) {
 			Transform t = this;
@@ -358,31 +292,13 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-		public void Translate(Vector3 v) { Translate(v, Space.Self); }
-		public void Translate(Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
 		public void Rotate(Vector3 euler, Space space) {
 			Quaternion q = Quaternion.Euler(euler);
 			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
 		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-		public void Rotate(Vector3 axis, float angle, Space space) {
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle) {
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 up) { LookAt(target.position, up); }
 		public void LookAt(Vector3 target) { LookAt(target, Vector3.up); }
 		public void LookAt(Vector3 target, Vector3 up) {
 			Vector3 d = target - position;
