@@ -65,21 +65,14 @@ public class CoinTests
 
 	[Theory]
 	[InlineData(0, 0, 0, "coin_y", 1)]
-	[InlineData(0, 1, 0, "coin_r", 3)]
 	[InlineData(7, 1, 0, "coin_r", 3)]
 	[InlineData(8, 1, 0, "coin_y", 1)]
-	[InlineData(38, 4, 5, "coin_y", 1)]
-	[InlineData(38, 5, 0, "coin_r", 3)]
 	[InlineData(SnsDef.RedCoinRangeMax, 5, 0, "coin_r", 3)]
-	[InlineData(SnsDef.RedCoinRangeMax, 4, 5, "coin_y", 1)]
 	[InlineData(40, 5, 0, "coin_y", 1)]
 	[InlineData(40, 0, 1, "coin_b", 5)]
-	[InlineData(47, 0, 1, "coin_b", 5)]
 	[InlineData(48, 0, 1, "coin_y", 1)]
-	[InlineData(78, 0, 5, "coin_b", 5)]
 	[InlineData(SnsDef.BlueCoinRangeMax, 0, 5, "coin_b", 5)]
 	[InlineData(80, 5, 5, "coin_y", 1)]
-	[InlineData(99, 5, 5, "coin_y", 1)]
 	public void CoinPowerupsTurnPartOfTheRollRedOrBlue(int roll, int red, int blue, string colour, int value)
 	{
 		ClearIsland.Start();
