@@ -38,7 +38,7 @@ public class AIStateTests
 		enemy.transform.position = player.transform.position + new Vector3(1.7f, 0, 0);
 		Engine.record.Clear();
 
-		bool bumped = ClearIsland.RunUntil(() => ClearIsland.Heard("SE_BUMP") || ClearIsland.Heard("SE_DAMAGE"), 8f);
+		bool bumped = TestScene.RunUntil(() => ClearIsland.Heard("SE_BUMP") || ClearIsland.Heard("SE_DAMAGE"), 8f);
 
 		Assert.Equal(AIState.AttackCharacter, StateOf(enemy));
 		Assert.Same(player.gameObject, enemy._AI._stateMachine.GetNowTarget());
@@ -56,7 +56,7 @@ public class AIStateTests
 		Assert.True(Links(now, next));
 		List<Node> visited = new List<Node>();
 
-		ClearIsland.RunUntil(() => {
+		TestScene.RunUntil(() => {
 			Node nextNow = NodeAt(ai._AI.GetNextNodePosition());
 			if (nextNow != next) {
 				// reached next: it becomes the node left, and the new goal is one of its links back not
@@ -80,7 +80,7 @@ public class AIStateTests
 		ClearIsland.Start();
 		CharacterSns ai = ClearIsland.SpawnAI(CharacterId.Penguin, GroupType.Red, new Vector3(0, 1, 3));
 		CharacterSns rival = ClearIsland.Spawn(CharacterId.Penguin, GroupType.Blue, new Vector3(0, 1, 7));
-		Assert.True(ClearIsland.RunUntil(() => StateOf(ai) == AIState.AttackCharacter && ai._AI._stateMachine.GetNowTarget(), 1.5f));
+		Assert.True(TestScene.RunUntil(() => StateOf(ai) == AIState.AttackCharacter && ai._AI._stateMachine.GetNowTarget(), 1.5f));
 		Assert.Same(rival.gameObject, ai._AI._stateMachine.GetNowTarget());
 
 		// out of the 6.5 view but still the target
@@ -89,8 +89,8 @@ public class AIStateTests
 		Assert.Equal(AIState.AttackCharacter, StateOf(ai));
 		Assert.Same(rival.gameObject, ai._AI._stateMachine.GetNowTarget());
 
-		Assert.True(ClearIsland.RunUntil(() => !rival.IsAlive(), 3f));
-		Assert.True(ClearIsland.RunUntil(() => StateOf(ai) == AIState.Wandering, 2.5f));
+		Assert.True(TestScene.RunUntil(() => !rival.IsAlive(), 3f));
+		Assert.True(TestScene.RunUntil(() => StateOf(ai) == AIState.Wandering, 2.5f));
 	}
 
 	[Fact]
@@ -99,9 +99,9 @@ public class AIStateTests
 		ClearIsland.Start();
 		CharacterSns ai = ClearIsland.SpawnAI(CharacterId.Penguin, GroupType.Red, new Vector3(10.6f, 1, 0));
 
-		Assert.True(ClearIsland.RunUntil(() => StateOf(ai) == AIState.EscapeDengerArea, 1f));
+		Assert.True(TestScene.RunUntil(() => StateOf(ai) == AIState.EscapeDengerArea, 1f));
 		Assert.True(ai.IsOnDengerZone());
-		Assert.True(ClearIsland.RunUntil(() => StateOf(ai) == AIState.Wandering, 5f));
+		Assert.True(TestScene.RunUntil(() => StateOf(ai) == AIState.Wandering, 5f));
 
 		Assert.False(ai.IsOnDengerZone());
 		Assert.True(new Vector2(ai.transform.position.x, ai.transform.position.z).magnitude < 10f);
@@ -120,7 +120,7 @@ public class AIStateTests
 		Assert.False(ai.IsUsingSmash());
 
 		ai.transform.position = new Vector3(-10.6f, 1, 0);
-		bool flew = ClearIsland.RunUntil(() => ai.GetUsingSmashType() == SmashType.Wing, 1.5f);
+		bool flew = TestScene.RunUntil(() => ai.GetUsingSmashType() == SmashType.Wing, 1.5f);
 
 		Assert.True(flew);
 		Assert.Equal(AIState.EscapeDengerArea, StateOf(ai));
@@ -157,7 +157,7 @@ public class AIStateTests
 		rival.rigidbody.isKinematic = true;
 		bool skill = false;
 
-		ClearIsland.RunUntil(() => { skill |= ai.GetUsingSmashType() == SmashType.Talon; return false; }, seconds);
+		TestScene.RunUntil(() => { skill |= ai.GetUsingSmashType() == SmashType.Talon; return false; }, seconds);
 
 		Assert.Equal(AIState.AttackCharacter, StateOf(ai));
 		Assert.Equal(used, skill);
@@ -175,7 +175,7 @@ public class AIStateTests
 		CharacterSns ally = ClearIsland.Spawn(CharacterId.Penguin, GroupType.Red, new Vector3(3, 1, 3));
 		ally.rigidbody.isKinematic = true;
 
-		bool thrown = ClearIsland.RunUntil(() => Object.FindObjectOfType(typeof(SmashBlock)), 5f);
+		bool thrown = TestScene.RunUntil(() => Object.FindObjectOfType(typeof(SmashBlock)), 5f);
 
 		Assert.True(thrown);
 		Vector3 v = ((SmashBlock)Object.FindObjectOfType(typeof(SmashBlock))).rigidbody.velocity;
@@ -196,6 +196,6 @@ public class AIStateTests
 		Assert.Equal(new Vector3(0, 1, 0), ai.transform.position);
 
 		Gm.ctrl.SetGameModeState((int)BattleState.BattleNow);
-		Assert.True(ClearIsland.RunUntil(() => StateOf(ai) == AIState.AttackCharacter, 1.5f));
+		Assert.True(TestScene.RunUntil(() => StateOf(ai) == AIState.AttackCharacter, 1.5f));
 	}
 }

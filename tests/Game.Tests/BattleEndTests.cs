@@ -57,7 +57,7 @@ public class BattleEndTests
 
 		TestScene.Run(2f);
 		Assert.True(Ground().transform.position.y < 0f);
-		Assert.True(JobRig.Recorded("sound: SE_GROUND_DOWN"));
+		Assert.True(TestScene.Recorded("sound: SE_GROUND_DOWN"));
 	}
 
 	[Fact]
@@ -70,7 +70,7 @@ public class BattleEndTests
 
 		TestScene.Run(0.9f);
 		Assert.Equal(Vector3.zero, ground.transform.position);
-		Assert.False(JobRig.Recorded("sound: SE_GROUND_DOWN"));
+		Assert.False(TestScene.Recorded("sound: SE_GROUND_DOWN"));
 
 		// 1.5 a second down, shaking 0.1 on x and z at once
 		TestScene.Run(0.2f);
@@ -99,7 +99,7 @@ public class BattleEndTests
 		Assert.True(LivingZako() >= 2);
 
 		JobRig.OffTheIsland(boss);
-		Assert.True(JobRig.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
+		Assert.True(TestScene.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
 		Assert.Equal(GameMode.Battle, Gm.ctrl.GetGameMode());
 		Assert.Equal((int)BattleState.Victory, Gm.ctrl.GetGameModeState());
 
@@ -111,7 +111,7 @@ public class BattleEndTests
 		// no enemy comes back once the battle is won
 		TestScene.Run(40f);
 		Assert.Equal(0, LivingZako());
-		Assert.True(JobRig.NoExceptions());
+		TestScene.AssertNoException();
 	}
 
 	[Fact]
@@ -121,7 +121,7 @@ public class BattleEndTests
 		Character player = Gm.ctrl.GetPlayerCharacter();
 		Gm.ctrl.AddScore(777);
 		JobRig.OffTheIsland(player);
-		Assert.True(JobRig.RunUntil(() => player.GetState() == CharacterState.Death, 4f));
+		Assert.True(TestScene.RunUntil(() => player.GetState() == CharacterState.Death, 4f));
 		Engine.Step();
 
 		Assert.Equal(GameMode.Result, Gm.ctrl.GetGameMode());

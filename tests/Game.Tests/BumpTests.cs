@@ -28,7 +28,7 @@ public class BumpTests
 		Assert.True(rival.rigidbody.velocity.z > 2f, "rival velocity " + rival.rigidbody.velocity);
 		Assert.True(rival.IsStiff());
 		Assert.True(rival.GetHp() < rival.GetHpMax());
-		Assert.True(JobRig.Recorded("sound: SE_DAMAGE"));
+		Assert.True(TestScene.Recorded("sound: SE_DAMAGE"));
 		Assert.False(player.IsStiff());
 		Assert.Equal(player.GetHpMax(), player.GetHp());
 	}
@@ -62,7 +62,7 @@ public class BumpTests
 		JobRig.Hit(player, rock, new Vector3(0, 0, -8.6f));
 		Assert.False(rock.IsStiff());
 		Assert.Equal(rock.GetHpMax(), rock.GetHp());
-		Assert.True(JobRig.Recorded("sound: SE_BUMP"));
+		Assert.True(TestScene.Recorded("sound: SE_BUMP"));
 
 		// the stun lasts half a second
 		TestScene.Run(0.4f);

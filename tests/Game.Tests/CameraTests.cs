@@ -61,7 +61,7 @@ public class CameraTests
 		Character player = ClearIsland.Player;
 		player.transform.position = new Vector3(0, 1, -13);
 
-		Assert.True(ClearIsland.RunUntil(() => !player.IsAlive(), 3f));
+		Assert.True(TestScene.RunUntil(() => !player.IsAlive(), 3f));
 		TestScene.Run(0.1f);
 
 		Vector3 dir = player.transform.forward + new Vector3(0, 0.1f, 0);

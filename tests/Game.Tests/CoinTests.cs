@@ -22,7 +22,7 @@ public class CoinTests
 	static string ReportedScore()
 	{
 		Gm.ctrl.GetPlayerObj().transform.position = new Vector3(0, 1, 16);
-		Assert.True(ClearIsland.RunUntil(() => Engine.record.Exists(l => l.StartsWith("gree: report score")), 6f));
+		Assert.True(TestScene.RunUntil(() => Engine.record.Exists(l => l.StartsWith("gree: report score")), 6f));
 		return Engine.record.Find(l => l.StartsWith("gree: report score")).Split(' ')[3];
 	}
 
@@ -115,7 +115,7 @@ public class CoinTests
 
 		TestScene.Run(0.5f);
 		Assert.True(Vector3.Distance(coin.transform.position, player.transform.position) < 2.2f);
-		Assert.True(ClearIsland.RunUntil(() => !coin, 3f));
+		Assert.True(TestScene.RunUntil(() => !coin, 3f));
 		Assert.Equal(1, SavedCoins());
 
 		TestScene.Run(60f);

@@ -51,7 +51,7 @@ public class EventObjectTests
 		chest.OpenTreasure();
 		Assert.Equal("open", box.GetComponent<Animation>().playingClip);
 		Assert.Equal("treasure_open", wing.GetComponent<Animation>().playingClip);
-		Assert.True(JobRig.NoExceptions());
+		TestScene.AssertNoException();
 	}
 
 	[Fact]
@@ -122,7 +122,7 @@ public class EventObjectTests
 		Assert.Equal(0, emptyBox.childCount);
 		empty.OpenTreasure();
 		Assert.Equal("open", emptyBox.GetComponent<Animation>().playingClip);
-		Assert.True(JobRig.NoExceptions());
+		TestScene.AssertNoException();
 	}
 
 	[Fact]
@@ -152,6 +152,6 @@ public class EventObjectTests
 		Assert.False(box);
 		chest.OpenTreasure();
 		chest.RemoveModel();
-		Assert.True(JobRig.NoExceptions());
+		TestScene.AssertNoException();
 	}
 }

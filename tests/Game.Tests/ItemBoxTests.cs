@@ -294,10 +294,10 @@ public class ItemBoxTests
 		Assert.Equal("IceBlockMoveA(Clone)", block.name);
 
 		block.transform.position = new Vector3(-15, 0.5f, 3);
-		Assert.True(ClearIsland.RunUntil(() => ClearIsland.Heard("SE_FALLSEA"), 2f));
+		Assert.True(TestScene.RunUntil(() => ClearIsland.Heard("SE_FALLSEA"), 2f));
 		TestScene.Run(9f);
 		Assert.True(block);
-		Assert.True(ClearIsland.RunUntil(() => !block, 2f));
+		Assert.True(TestScene.RunUntil(() => !block, 2f));
 		TestScene.Run(9.5f);
 		Assert.Null(GameObject.FindWithTag("Obstacle"));
 		TestScene.Run(1f);
@@ -317,6 +317,6 @@ public class ItemBoxTests
 		TestScene.Run(25f);
 
 		Assert.Null(GameObject.FindWithTag("Obstacle"));
-		ClearIsland.AssertNoException();
+		TestScene.AssertNoException();
 	}
 }

@@ -22,7 +22,7 @@ public class ParticleTests
 		Assert.False(StarOf(rival).activeSelf);
 
 		player.UseSmash(SmashType.Bat, SmashGrade.Normal);
-		Assert.True(ClearIsland.RunUntil(() => rival.IsStiff(), 1f));
+		Assert.True(TestScene.RunUntil(() => rival.IsStiff(), 1f));
 
 		GameObject star = StarOf(rival);
 		Assert.True(star.activeSelf);
@@ -30,7 +30,7 @@ public class ParticleTests
 		Assert.True(spin.IsPlaying("star"));
 		TestScene.Run(0.7f);
 		Assert.True(spin.IsPlaying("star"));
-		Assert.True(ClearIsland.RunUntil(() => !rival.IsStiff(), 0.5f));
+		Assert.True(TestScene.RunUntil(() => !rival.IsStiff(), 0.5f));
 		Assert.False(star.activeSelf);
 		Assert.False(spin.isPlaying);
 	}
@@ -120,7 +120,7 @@ public class ParticleTests
 
 		// a bump at 15 takes 5 * 15 = 75 of force, a damaging hit
 		player.rigidbody.velocity = new Vector3(0, 0, 15);
-		Assert.True(ClearIsland.RunUntil(() => GameObject.Find("Contact(Clone)"), 0.5f));
+		Assert.True(TestScene.RunUntil(() => GameObject.Find("Contact(Clone)"), 0.5f));
 		GameObject spark = GameObject.Find("Contact(Clone)");
 		Assert.True(ClearIsland.Heard("SE_DAMAGE"));
 		TestScene.Run(0.9f);

@@ -41,29 +41,9 @@ static class JobRig
 		c.GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}
 
-	/// <summary>Runs frames until the condition holds; false when it does not within the seconds.</summary>
-	public static bool RunUntil(Func<bool> condition, float seconds)
-	{
-		for (int i = 0; i < seconds / Time.frameStep; i++) {
-			if (condition()) return true;
-			Engine.Step();
-		}
-		return condition();
-	}
-
-	public static bool Recorded(string prefix)
-	{
-		return Engine.record.Exists(l => l.StartsWith(prefix));
-	}
-
 	public static int Count(string prefix)
 	{
 		return Engine.record.FindAll(l => l.StartsWith(prefix)).Count;
-	}
-
-	public static bool NoExceptions()
-	{
-		return !Recorded("exception:");
 	}
 }
 

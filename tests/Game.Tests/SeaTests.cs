@@ -36,12 +36,12 @@ public class SeaTests
 		JobRig.OffTheIsland(enemy);
 		TestScene.Run(0.75f);
 		Assert.Equal(CharacterState.FallSea, enemy.GetState());
-		Assert.True(JobRig.RunUntil(() => enemy.GetState() == CharacterState.Drown, 1.5f));
-		Assert.True(JobRig.Recorded("sound: SE_FALLSEA"));
-		Assert.True(JobRig.RunUntil(() => enemy.GetState() == CharacterState.Death, 1.6f));
+		Assert.True(TestScene.RunUntil(() => enemy.GetState() == CharacterState.Drown, 1.5f));
+		Assert.True(TestScene.Recorded("sound: SE_FALLSEA"));
+		Assert.True(TestScene.RunUntil(() => enemy.GetState() == CharacterState.Death, 1.6f));
 		Assert.True(enemy._characterData.coin > 0);
 		Assert.Equal(coins + enemy._characterData.coin, Coins());
-		Assert.True(JobRig.NoExceptions());
+		TestScene.AssertNoException();
 	}
 
 	[Fact]
@@ -107,11 +107,11 @@ public class SeaTests
 		int coins = Coins();
 
 		EnterFallZone(mate);
-		Assert.True(JobRig.RunUntil(() => mate.GetState() == CharacterState.Death, 3.1f));
+		Assert.True(TestScene.RunUntil(() => mate.GetState() == CharacterState.Death, 3.1f));
 		Assert.Equal(coins, Coins());
 
 		EnterFallZone(rival);
-		Assert.True(JobRig.RunUntil(() => rival.GetState() == CharacterState.Death, 3.1f));
+		Assert.True(TestScene.RunUntil(() => rival.GetState() == CharacterState.Death, 3.1f));
 		Assert.Equal(coins + 3, Coins());
 	}
 
@@ -134,8 +134,8 @@ public class SeaTests
 		Assert.Single(Living(spawner));
 
 		JobRig.OffTheIsland(first);
-		Assert.True(JobRig.RunUntil(() => first.GetState() == CharacterState.Death, 4f));
-		Assert.True(JobRig.RunUntil(() => Living(spawner).Count == 1, 31f));
+		Assert.True(TestScene.RunUntil(() => first.GetState() == CharacterState.Death, 4f));
+		Assert.True(TestScene.RunUntil(() => Living(spawner).Count == 1, 31f));
 		CharacterSns next = Living(spawner)[0];
 		Assert.NotSame(first, next);
 		Assert.Contains(next.GetCharacterType(), kinds);
@@ -161,7 +161,7 @@ public class SeaTests
 		Vector3 at = spawner.transform.position;
 
 		JobRig.OffTheIsland(boss);
-		Assert.True(JobRig.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
+		Assert.True(TestScene.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
 		Engine.Step();
 
 		Assert.False(spawner);
@@ -170,6 +170,6 @@ public class SeaTests
 		Assert.Equal(at, box.transform.position);
 		Assert.Equal(220f, box.transform.eulerAngles.y, 2);
 		Assert.Same(Gm.ctrl._stageTransform, box.transform.parent);
-		Assert.True(JobRig.NoExceptions());
+		TestScene.AssertNoException();
 	}
 }

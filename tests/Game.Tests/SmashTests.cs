@@ -66,14 +66,14 @@ public class SmashTests
 
 		_user.UseSmash(kind, SmashGrade.Normal);
 		Assert.Equal(kind, _user.GetUsingSmashType());
-		ClearIsland.RunUntil(() => { stunned |= _rival.IsStiff(); return false; }, seconds);
+		TestScene.RunUntil(() => { stunned |= _rival.IsStiff(); return false; }, seconds);
 
 		Assert.True(stunned);
 		Assert.True(_rival.GetHp() < _rival.GetHpMax());
 		Assert.True(Vector3.Distance(_rival.transform.position, start) > 0.3f, "rival stayed at " + _rival.transform.position);
 		Assert.False(_user.IsUsingSmash());
 		Assert.Equal(0, SmashObjects());
-		ClearIsland.AssertNoException();
+		TestScene.AssertNoException();
 	}
 
 	[Fact]
@@ -195,7 +195,7 @@ public class SmashTests
 
 		_user.UseSmash(SmashType.Ice, SmashGrade.Normal);
 		Assert.NotNull(_user.GetComponentInChildren<SmashIce>());
-		bool frozen = ClearIsland.RunUntil(() => _rival.IsIce(), 2f);
+		bool frozen = TestScene.RunUntil(() => _rival.IsIce(), 2f);
 
 		Assert.True(ClearIsland.Heard("SE_FREEZE"));
 		Assert.True(frozen, "the rival hit by the ice was not frozen");
@@ -332,7 +332,7 @@ public class SmashTests
 		Assert.True(_user.collider.enabled);
 		Assert.Same(own, _user.GetMaterial());
 		_user.RemoveHp(80);
-		ClearIsland.AssertNoException();
+		TestScene.AssertNoException();
 	}
 
 	[Theory]
@@ -454,21 +454,6 @@ public static class ClearIsland
 
 	public static bool Heard(string clip)
 	{
-		return Engine.record.Exists(l => l.StartsWith("sound: " + clip + " at"));
-	}
-
-	public static void AssertNoException()
-	{
-		Assert.Null(Engine.record.Find(l => l.StartsWith("exception:")));
-	}
-
-	/// <summary>Runs frames until the condition holds; false when it never does within the time.</summary>
-	public static bool RunUntil(Func<bool> condition, float maxSeconds)
-	{
-		for (float t = 0; t < maxSeconds; t += Time.frameStep) {
-			if (condition()) return true;
-			Engine.Step();
-		}
-		return condition();
+		return TestScene.Recorded("sound: " + clip + " at");
 	}
 }

@@ -26,4 +26,24 @@ public static class TestScene
 
 	/// <summary>Runs frames for the given game seconds.</summary>
 	public static void Run(float seconds) { Engine.Run(seconds); }
+
+	/// <summary>Runs frames until the condition holds; false when it does not within the seconds.</summary>
+	public static bool RunUntil(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds; t += Time.frameStep) {
+			if (condition()) return true;
+			Engine.Step();
+		}
+		return condition();
+	}
+
+	public static bool Recorded(string prefix)
+	{
+		return Engine.record.Exists(l => l.StartsWith(prefix));
+	}
+
+	public static void AssertNoException()
+	{
+		Assert.Null(Engine.record.Find(l => l.StartsWith("exception:")));
+	}
 }

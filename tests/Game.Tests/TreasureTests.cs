@@ -28,7 +28,7 @@ public class TreasureTests
 		JobRig.Start(7);
 		Character boss = Gm.ctrl.GetBossCharacter();
 		JobRig.OffTheIsland(boss);
-		Assert.True(JobRig.RunUntil(() => GameObject.FindObjectOfType(typeof(TreasureBox)), 4f));
+		Assert.True(TestScene.RunUntil(() => GameObject.FindObjectOfType(typeof(TreasureBox)), 4f));
 		TreasureBox box = (TreasureBox)GameObject.FindObjectOfType(typeof(TreasureBox));
 		foreach (InventoryItemType t in Treasure1) Assert.Equal(0, Num(t));
 
@@ -40,8 +40,8 @@ public class TreasureTests
 
 		Assert.False(box);
 		Assert.Equal(1, Num(Treasure1[0]) + Num(Treasure1[1]) + Num(Treasure1[2]) / 2);
-		Assert.True(JobRig.Recorded("sound: SE_STAR3"));
-		Assert.True(JobRig.NoExceptions());
+		Assert.True(TestScene.Recorded("sound: SE_STAR3"));
+		TestScene.AssertNoException();
 	}
 
 	[Fact]
