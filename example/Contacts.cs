@@ -161,7 +161,6 @@ public static class Contacts
 
 	/// <summary>Pushes two overlapping solid bodies apart and bounces them along the normal.</summary>
 	static void Separate(Shape a, Shape b, Vector3 normal, float overlap, bool aDynamic, bool bDynamic) {
-		if (!a.body || !b.body) { if (!aDynamic && !bDynamic) return; }
 		normal.y = 0;
 		if (normal.sqrMagnitude < 1e-8f) return;
 		normal = normal.normalized;

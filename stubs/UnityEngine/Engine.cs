@@ -2,7 +2,6 @@
 // Time, Input, Screen, Application, Debug, PlayerPrefs (kept in a file) and Resources (files beside the
 // program). Only the members the game calls.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -69,7 +68,6 @@ namespace UnityEngine
 				Exception inner = e.InnerException;
 				string at = inner.StackTrace == null ? "" : inner.StackTrace.Split('\n')[0].Trim();
 				Record("exception: " + inner.GetType().Name + ": " + inner.Message + " " + at);
-				return true;
 			}
 			return true;
 		}
@@ -179,7 +177,7 @@ namespace UnityEngine
 		static IEnumerable<MonoBehaviour> Behaviours() {
 			foreach (GameObject go in ActiveObjects())
 				foreach (Component c in go._components.ToArray())
-					if (c is MonoBehaviour && !c._destroyed && ((MonoBehaviour)c).enabled && !c.gameObject._destroyed) yield return (MonoBehaviour)c;
+					if (c is MonoBehaviour && !c._destroyed && ((MonoBehaviour)c).enabled) yield return (MonoBehaviour)c;
 		}
 		internal static void RequestLevel(string name) { _levelToLoad = name; }
 	}
@@ -188,15 +186,15 @@ namespace UnityEngine
 	{
 		/// <summary>Real seconds a frame stands for; the host may change it.</summary>
 		public static float frameStep = 1f / 30f;
-		static float _time, _deltaTime, _fixedTime, _realtime;
+		static float _time, _deltaTime, _fixedTime;
 		static bool _inFixed;
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 1f / 30f;
 		public static float time { get { return _inFixed ? _fixedTime : _time; } }
 		public static float deltaTime { get { return _inFixed ? fixedDeltaTime : _deltaTime; } }
 		public static int frameCount { get { return Engine.frameCount; } }
-		internal static void Reset() { _time = _deltaTime = _fixedTime = _realtime = 0; timeScale = 1f; _inFixed = false; }
-		internal static void BeginFrame() { _deltaTime = frameStep * timeScale; _time += _deltaTime; _realtime += frameStep; }
+		internal static void Reset() { _time = _deltaTime = _fixedTime = 0; timeScale = 1f; _inFixed = false; }
+		internal static void BeginFrame() { _deltaTime = frameStep * timeScale; _time += _deltaTime; }
 		internal static bool NextFixedStep() {
 			if (_fixedTime + fixedDeltaTime > _time + 1e-5f) { _inFixed = false; return false; }
 			_fixedTime += fixedDeltaTime;
@@ -286,8 +284,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads Resources/&lt;path&gt;.&lt;ext&gt; beside the program; the extension gives the kind
-	/// of asset. A .prefab lists its child paths, one a line; each child, or a root with none, gets a renderer. Nothing found
-	/// gives null.</summary>
+	/// of asset. A .prefab lists its child paths, one a line; each child, or a root with none, gets a
+	/// renderer. Nothing found gives null.</summary>
 	public static partial class Resources
 	{
 		public static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
