@@ -178,6 +178,11 @@ public static class Host
 		GameObject mine = Prefab("Mine", "Mine", typeof(SmashMine));
 		Trigger<SphereCollider>(mine).radius = 1.5f;
 		Child(mine, "3d_mine/Armature/Bone", typeof(MeshRenderer));
+		SmashMine mineColours = mine.GetComponent<SmashMine>();
+		mineColours._materialBlue = Asset("mine_blue");
+		mineColours._materialRed = Asset("mine_red");
+		mineColours._materialYellow = Asset("mine_yellow");
+		mineColours._materialGreen = Asset("mine_green");
 		GameObject mineSet = Prefab("SmashMine", null, typeof(SmashMineSet));
 		mineSet.GetComponent<SmashMineSet>()._prefab = mine;
 		g._prefabSmashMine = mineSet;
@@ -262,7 +267,9 @@ public static class Host
 	static int _flickFrame = -1;
 	static Vector2 _flickFrom, _flickTo;
 
-	/// <summary>Plays the player: every two seconds a flick from the player toward the nearest rival.</summary>
+	/// <summary>Plays the player: with a smash to fire and a rival within 2, a tap on the smash window; else a
+	/// flick from the player: toward the island's middle when near its edge, else every second toward the
+	/// nearest smash item box while it has none, or every two seconds toward the nearest rival.</summary>
 	public static void Autoplay()
 	{
 		if (_flickFrame >= 0) {
@@ -271,17 +278,43 @@ public static class Host
 			else { Input.SetMouse(_flickTo, false); _flickFrame = -1; }
 			return;
 		}
-		if (Time.time < _nextFlick || !Gm.ctrl) return;
-		_nextFlick = Time.time + 2f;
+		if (!Gm.ctrl) return;
 		GameObject player = Gm.ctrl.GetPlayerObj();
 		if (!player || !Camera.main) return;
-		GameObject target = null;
-		foreach (GameObject go in GameObject.FindGameObjectsWithTag("Character")) {
-			Character c = go.GetComponent<Character>();
-			if (c && c.IsEnemy(player) && (!target || Vector3.Distance(go.transform.position, player.transform.position) < Vector3.Distance(target.transform.position, player.transform.position)))
-				target = go;
+		Character me = player.GetComponent<Character>();
+		GameObject target = Nearest(player, "Character", go => go.GetComponent<Character>() && go.GetComponent<Character>().IsEnemy(player));
+		if (target && Vector3.Distance(target.transform.position, player.transform.position) < 2f
+			&& (me.IsEquipSmash() ? me.IsCanUseEquipSmash() : me.GetSkillSmashType() != SmashType.None && me.IsCanUseSmashSkill())) {
+			Engine.Record("tap on the smash window: " + (me.IsEquipSmash() ? "equipped " + me.GetEquipSmashType() : "skill " + me.GetSkillSmashType()));
+			_flickFrom = _flickTo = SmashWindowPoint();
+			Input.SetMouse(_flickFrom, true);
+			_flickFrame = 0;
+			return;
 		}
+		if (Time.time < _nextFlick) return;
+		GameObject box = me.IsEquipSmash() ? null : Nearest(player, "ItemBox", go => go.GetComponent<ItemBox>().GetItemBoxType() >= Def.ItemBoxTypeSmashStart
+			&& go.GetComponent<ItemBox>().GetItemBoxType() <= Def.ItemBoxTypeSmashEnd);
+		if (box) target = box;
+		if (new Vector2(player.transform.position.x, player.transform.position.z).magnitude > 7.5f) target = Gm.ctrl._stageTransform.gameObject;
+		_nextFlick = Time.time + (box ? 1f : 2f);
 		if (target) Flick(player.transform.position, target.transform.position);
+	}
+	/// <summary>The nearest object of the tag that is wanted.</summary>
+	static GameObject Nearest(GameObject player, string tag, Func<GameObject, bool> wanted)
+	{
+		GameObject near = null;
+		foreach (GameObject go in GameObject.FindGameObjectsWithTag(tag)) {
+			if (wanted(go) && (!near || Vector3.Distance(go.transform.position, player.transform.position) < Vector3.Distance(near.transform.position, player.transform.position)))
+				near = go;
+		}
+		return near;
+	}
+	/// <summary>The screen point (y up) at the middle of the smash window that GameSns draws over the player.</summary>
+	public static Vector2 SmashWindowPoint()
+	{
+		Vector3 vp = Camera.main.WorldToViewportPoint(Gm.ctrl.GetPlayerObj().transform.position);
+		return new Vector2((vp.x - SnsUI.PlayerSmashBasePX + SnsUI.PlayerSmashWindowPW / 2) * Screen.width,
+			(vp.y + SnsUI.PlayerSmashBasePY - SnsUI.PlayerSmashWindowPH / 2) * Screen.height);
 	}
 	/// <summary>Starts a flick on screen from one world point toward another: press now, release two frames on.</summary>
 	public static void Flick(Vector3 fromWorld, Vector3 toWorld)

@@ -25,7 +25,8 @@ public static class Program
 			Host.Autoplay();
 			Engine.Step();
 			if (i % perSecond == 0) {
-				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "--- {0:F0} s  mode {1} state {2}", Time.time, Gm.ctrl.GetGameMode(), Gm.ctrl.GetGameModeState()));
+				Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "--- {0:F0} s  mode {1} state {2}  motion blur {3}", Time.time, Gm.ctrl.GetGameMode(),
+					Gm.ctrl.GetGameModeState(), Camera.main.GetComponent<MotionBlur>().enabled ? "on" : "off"));
 				Host.PrintMembers();
 				Host.PrintRecord();
 			}

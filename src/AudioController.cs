@@ -44,6 +44,20 @@ public class AudioController : MonoBehaviour
 	}
 
 	/// <summary>
+	/// BGM再生（ループ）
+	/// </summary>
+	public void PlayBGM(BGM bgm)
+	{
+		// Nothing plays while Mute is saved true.
+		if(audio && !Gm.ctrl.LoadDataBool(SaveDataType.Mute))
+		{
+			audio.clip = bgm.GetAudioClip();
+			audio.loop = true;
+			audio.Play();
+		}
+	}
+
+	/// <summary>
 	/// BGMのピッチを戻す
 	/// </summary>
 	public void ResetBgmPitch()

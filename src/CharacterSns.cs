@@ -94,12 +94,17 @@ public class CharacterSns : Character
 	}
 
 	/// <summary>
-	/// An enemy of the player drops its coins through the stage's coin spawner.
+	/// An enemy of the player gives its experience to the player if the player finished it, and
+	/// drops its coins through the stage's coin spawner.
 	/// </summary>
 	protected override void Death()
 	{
 		SetState(CharacterState.Death);
 		if(IsEnemy(Gm.ctrl.GetPlayerObj())){
+			// The player gains the experience of a rival it finished.
+			if(_lastContactCharacter && _lastContactCharacter.IsPlayer()){
+				Gm.sns.AddExp(_characterData.exp);
+			}
 			GameObject obj = GameObject.Find("RespawnCoin");
 			if(obj){
 				RespawnCoin respawnCoin = obj.GetComponent<RespawnCoin>();

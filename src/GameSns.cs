@@ -9,6 +9,7 @@ public class GameSns : GameController {
 
 	// PlayerPrefs keys with no SaveDataType entry
 	protected const string SaveKeyLv = "SnsLv";
+	protected const string SaveKeyEx = "SnsEx";
 	protected const string SaveKeyStage = "SnsStage";
 	protected const string SaveKeyInventory = "SnsInventory";
 
@@ -21,6 +22,7 @@ public class GameSns : GameController {
 	protected IslandTableData _islandData;
 	protected int _resultCoin;
 	protected int _equipFrame;
+	protected bool _isFallCamera;
 
 	// edition取得
 	public override Edition GetEdition() {
@@ -57,6 +59,7 @@ public class GameSns : GameController {
 			SaveDataInt(SaveDataType.SnsEquipSmashType, (int)InventoryItemType.None);
 			SaveDataInt(SaveDataType.SnsEquipItemType, (int)InventoryItemType.None);
 			PlayerPrefs.SetInt(SaveKeyLv, SnsDef.LvMin);
+			PlayerPrefs.SetInt(SaveKeyEx, 0);
 			PlayerPrefs.SetInt(SaveKeyStage, 1);
 
 			SaveDataBool(SaveDataType.SnsEndInit, true);
@@ -80,6 +83,7 @@ public class GameSns : GameController {
 		CreateSea(Vector3.zero);
 
 		_mainCamera.SetStateTracePlayer();
+		_sound.PlayBGM(BGM.GameMap);
 
 		InitStatusMessage();
 		_resultCoin = 0;
@@ -94,7 +98,9 @@ public class GameSns : GameController {
 	protected override void GameExec() {
 		base.GameExec();
 
-		if (GameMode.Battle.Equals(GetGameMode()) && GetGameModeState() == (int)BattleState.BattleNow) {
+		if (!GameMode.Battle.Equals(GetGameMode())) return;
+
+		if (GetGameModeState() == (int)BattleState.BattleNow) {
 
 			if (Time.frameCount == _equipFrame) {
 				SetEquipment();
@@ -105,6 +111,8 @@ public class GameSns : GameController {
 
 			if (boss && CharacterState.Death.Equals(boss.GetState())) {
 				SetGameModeState((int)BattleState.Victory);
+				_timer = 0f;
+				_sound.PlayBGM(BGM.Victory);
 			}
 			else if (_timer >= _islandData.battleTime) {
 				SetResult(ResultState.TimeOver);
@@ -112,7 +120,26 @@ public class GameSns : GameController {
 			else if (player && CharacterState.Death.Equals(player.GetState())) {
 				SetResult(ResultState.GameOver);
 			}
+			else if (player && CharacterState.FallSea.Equals(player.GetState()) && !_isFallCamera) {
+				// 落下追尾, until the result camera takes over
+				_mainCamera.SetStateTraceFallSea(player.gameObject);
+				_isFallCamera = true;
+			}
 		}
+		else if (GetGameModeState() == (int)BattleState.Victory && _timer >= SnsDef.VictoryTimeMax) {
+			SetGameModeState((int)BattleState.GoNextIsland);
+			_timer = 0f;
+		}
+		else if (GetGameModeState() == (int)BattleState.GoNextIsland && _timer >= SnsDef.GoNextIslandTimeMax) {
+			GoNextIsland();
+		}
+	}
+
+	// 次の島へ: the score goes to the leaderboard, the island record goes up by one and the scene starts again
+	protected void GoNextIsland() {
+		SendScore();
+		PlayerPrefs.SetInt(SaveKeyStage, _stageNo + 1);
+		Application.LoadLevel("SceneSns");
 	}
 
 	// 結果へ
@@ -122,10 +149,15 @@ public class GameSns : GameController {
 		// Ground sinks by this timer
 		_timer = 0f;
 
-		LeaderboardSns board = LeaderboardSns.HighScore;
-		_gree.SendLeaderboard(_gree.IsProduction() ? board.GetProductionID() : board.GetSandboxID(), GetScore());
+		SendScore();
 
 		_mainCamera.SetStateResult();
+	}
+
+	// スコアをリーダーボードへ
+	protected void SendScore() {
+		LeaderboardSns board = LeaderboardSns.HighScore;
+		_gree.SendLeaderboard(_gree.IsProduction() ? board.GetProductionID() : board.GetSandboxID(), GetScore());
 	}
 
 	// 装備をプレイヤーに
@@ -160,7 +192,48 @@ public class GameSns : GameController {
 	}
 
 	protected override void GameGUI() {
+		DrawPlayerSmash();
 		DrawStatusMessage();
+	}
+
+	// プレイヤーのスマッシュ窓: over the player's character; a press fires the equipped smash, or else the skill
+	protected void DrawPlayerSmash() {
+
+		Character player = GetPlayerCharacter();
+		if (!player || !GameMode.Battle.Equals(GetGameMode()) || GetGameModeState() != (int)BattleState.BattleNow) return;
+
+		bool isEquip = player.IsEquipSmash();
+		SmashType type = isEquip ? player.GetEquipSmashType() : player.GetSkillSmashType();
+		if (SmashType.None.Equals(type)) return;
+
+		Vector3 pos = Camera.main.WorldToViewportPoint(player.transform.position);
+		float px = pos.x - SnsUI.PlayerSmashBasePX;
+		float py = 1f - pos.y - SnsUI.PlayerSmashBasePY;
+
+		if (DrawButton(px, py, SnsUI.PlayerSmashWindowPW, SnsUI.PlayerSmashWindowPH, GetTexture(ImageNo.PlayerSmash), null, false)) {
+			if (isEquip) player.UseEquipSmash();
+			else player.UseSmashSkill();
+		}
+
+		// Wing to Glove have an icon per grade; the other kinds (skills) show the equip image
+		ImageNo icon = ImageNo.PlayerEquipSmash;
+		if (type >= SmashType.Wing && type <= SmashType.Glove) {
+			icon = (!isEquip && SmashGrade.Super.Equals(player.GetSkillSmashGrade()) ? ImageNo.SmashSuperWing : ImageNo.SmashWing) + (type - SmashType.Wing);
+		}
+		DrawTexture(px + SnsUI.PlayerSmashIconPX, py + SnsUI.PlayerSmashIconPY, SnsUI.PlayerSmashIconPW, SnsUI.PlayerSmashIconPH, GetTexture(icon));
+		if (isEquip ? !player.IsCanUseEquipSmash() : !player.IsCanUseSmashSkill()) {
+			DrawTexture(px + SnsUI.PlayerSmashIconPX, py + SnsUI.PlayerSmashIconPY, SnsUI.PlayerSmashIconPW, SnsUI.PlayerSmashIconPH, GetTexture(ImageNo.SmashNG));
+		}
+
+		// the equipped smash counts one; the skill has no count
+		if (isEquip) {
+			DrawTexture(px + SnsUI.PlayerSmashNumBgPX, py + SnsUI.PlayerSmashNumBgPY, SnsUI.PlayerSmashNumBgPW, SnsUI.PlayerSmashNumBgPH, GetTexture(ImageNo.SmashNumBg));
+			DrawTexture(px + SnsUI.PlayerSmashNumPX, py + SnsUI.PlayerSmashNumPY, SnsUI.PlayerSmashNumPW, SnsUI.PlayerSmashNumPH, GetTexture(ImageNo.Number1));
+		}
+	}
+
+	protected Texture GetTexture(ImageNo no) {
+		return Lib.LoadTexture(GetTextureFolder() + no.ToStringExt());
 	}
 
 	protected override void DrawStatusMessage() {
@@ -177,8 +250,7 @@ public class GameSns : GameController {
 				return;
 		}
 
-		Texture texture = Lib.LoadTexture(GetTextureFolder() + no.ToStringExt());
-		DrawTexture(UI.StatusMessagePX, UI.StatusMessagePY, UI.StatusMessagePW, UI.StatusMessagePH, texture);
+		DrawTexture(UI.StatusMessagePX, UI.StatusMessagePY, UI.StatusMessagePW, UI.StatusMessagePH, GetTexture(no));
 	}
 
 	// create stage object
@@ -291,6 +363,29 @@ public class GameSns : GameController {
 	// player level
 	public int GetLv() {
 		return PlayerPrefs.GetInt(SaveKeyLv);
+	}
+
+	// 経験値加算: reaching SnsDef.ExMax for the level raises it (up to LvMax); the rest carries over
+	public void AddExp(int exp) {
+		int lv = GetLv();
+		int ex = PlayerPrefs.GetInt(SaveKeyEx) + exp;
+		int up = 0;
+		while (lv + up < SnsDef.LvMax && ex >= SnsDef.ExMax[lv + up]) {
+			ex -= SnsDef.ExMax[lv + up];
+			up++;
+		}
+		PlayerPrefs.SetInt(SaveKeyEx, ex);
+		if (up > 0) LevelUp(lv + up, up);
+	}
+
+	// レベルアップ: LevelUp_1 to _3 for one, two, or three and more levels at once
+	protected void LevelUp(int lv, int up) {
+		PlayerPrefs.SetInt(SaveKeyLv, lv);
+		Character player = GetPlayerCharacter();
+		_generator.InstantiateParticle(ParticleType.LevelUp_1 + Mathf.Min(up, 3) - 1, player.transform.position);
+		StartStatusMessage(StatusMessageType.LevelUp);
+		_sound.PlaySE(SE.LevelUp, player.transform.position);
+		player.PlayAnimation(AnimationNo.LevelUp);
 	}
 
 	// enemy level = stage number

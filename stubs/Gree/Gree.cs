@@ -1,9 +1,11 @@
 // Stand-in for the GREE platform SDK (namespace Gree): sign-in of a local user, the local user's best score
-// per leaderboard with its rank, dashboards that only record their parameters, and a wallet that answers
-// unpaid. Not the SDK: only the members the game calls. Calls are recorded through UnityEngine.Engine.
+// per leaderboard with its rank (kept in a file beside the saves, as the platform keeps it between runs),
+// dashboards that only record their parameters, and a wallet that answers unpaid. Not the SDK: only the
+// members the game calls. Calls are recorded through UnityEngine.Engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
@@ -40,9 +42,18 @@ namespace Gree
 
 	public class Score : IScore
 	{
-		/// <summary>The local user's best score by leaderboard, and the boards in the order last sent to.</summary>
-		internal static readonly Dictionary<string, long> best = new Dictionary<string, long>();
-		internal static readonly List<string> boards = new List<string>();
+		/// <summary>The local user's best score by leaderboard, a board a line and the last sent last, in a file
+		/// beside the saves.</summary>
+		static string FilePath() { return PlayerPrefs.filePath + ".gree"; }
+		internal static List<KeyValuePair<string, long>> Read() {
+			List<KeyValuePair<string, long>> scores = new List<KeyValuePair<string, long>>();
+			if (File.Exists(FilePath()))
+				foreach (string line in File.ReadAllLines(FilePath())) {
+					string[] parts = line.Split('\t');
+					scores.Add(new KeyValuePair<string, long>(parts[0], long.Parse(parts[1])));
+				}
+			return scores;
+		}
 
 		public Score(string leaderboardId, long value) { leaderboardID = leaderboardId; this.value = value; rank = 0; }
 		public string leaderboardID { get; set; }
@@ -52,10 +63,14 @@ namespace Gree
 		/// <summary>Keeps the score where it beats the signed-in user's best; calls back whether one is signed in.</summary>
 		public void ReportScore(Action<bool> callback) {
 			bool ok = Authorizer.IsAuthorized();
-			boards.Remove(leaderboardID);
-			boards.Add(leaderboardID);
-			long old;
-			if (ok && (!best.TryGetValue(leaderboardID, out old) || value > old)) best[leaderboardID] = value;
+			if (ok) {
+				List<KeyValuePair<string, long>> scores = Read();
+				int i = scores.FindIndex(kv => kv.Key == leaderboardID);
+				long best = value;
+				if (i >= 0) { best = Math.Max(best, scores[i].Value); scores.RemoveAt(i); }
+				scores.Add(new KeyValuePair<string, long>(leaderboardID, best));
+				File.WriteAllLines(FilePath(), scores.ConvertAll(kv => kv.Key + "\t" + kv.Value));
+			}
 			Engine.Record("gree: report score " + value + " to " + leaderboardID + (ok ? "" : " (not signed in)"));
 			if (callback != null) callback(ok);
 		}
@@ -70,16 +85,17 @@ namespace Gree
 
 		/// <summary>The boards the user has sent to, the last sent first.</summary>
 		public static void LoadLeaderboards(int startIndex, int count, Action<ILeaderboard[]> callback) {
+			List<KeyValuePair<string, long>> scores = Score.Read();
 			List<ILeaderboard> list = new List<ILeaderboard>();
-			for (int i = Score.boards.Count - startIndex; i >= 0 && i < Score.boards.Count && list.Count < count; i--)
-				list.Add(new Leaderboard { id = Score.boards[i] });
+			for (int i = scores.Count - startIndex; i >= 0 && i < scores.Count && list.Count < count; i--)
+				list.Add(new Leaderboard { id = scores[i].Key });
 			if (callback != null) callback(list.ToArray());
 		}
 		/// <summary>The local user's best on this board; being its only player, rank 1.</summary>
 		public void LoadScores(Action<bool> callback) {
-			long v;
-			bool ok = Authorizer.IsAuthorized() && Score.best.TryGetValue(id, out v);
-			if (ok) localUserScore = new Score(id, Score.best[id]) { rank = 1 };
+			int i = Score.Read().FindIndex(kv => kv.Key == id);
+			bool ok = Authorizer.IsAuthorized() && i >= 0;
+			if (ok) localUserScore = new Score(id, Score.Read()[i].Value) { rank = 1 };
 			if (callback != null) callback(ok);
 		}
 	}

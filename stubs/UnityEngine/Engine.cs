@@ -215,7 +215,9 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && _up; }
 		public static void SetMouse(Vector2 position, bool pressed) { _mouse = new Vector3(position.x, position.y, 0); _pressed = pressed; }
 		internal static void Reset() { _mouse = Vector3.zero; _pressed = _wasPressed = _down = _up = false; }
-		internal static void BeginFrame() { _down = _pressed && !_wasPressed; _up = !_pressed && _wasPressed; _wasPressed = _pressed; }
+		/// <summary>Where the mouse went down last, as a GUI button needs both ends of a click inside it.</summary>
+		internal static Vector3 downPosition;
+		internal static void BeginFrame() { _down = _pressed && !_wasPressed; _up = !_pressed && _wasPressed; _wasPressed = _pressed; if (_down) downPosition = _mouse; }
 	}
 
 	public static partial class Screen

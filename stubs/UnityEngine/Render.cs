@@ -152,10 +152,13 @@ namespace UnityEngine
 
 	public partial class AudioClip : Object { }
 
-	/// <summary>Playing records "sound: clip at position" for the host.</summary>
+	/// <summary>Playing records "sound: clip at position", and the BGM "music: clip", for the host.</summary>
 	public partial class AudioSource : Behaviour
 	{
 		public float pitch = 1f;
+		public AudioClip clip;
+		public bool loop;
+		public void Play() { if (clip != null) Engine.Record("music: " + clip.name + (loop ? " looping" : "")); }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { if (c != null) Engine.Record("sound: " + c.name + " at " + position); }
 	}
 
@@ -186,15 +189,16 @@ namespace UnityEngine
 	}
 
 	/// <summary>Drawing keeps what was drawn this frame (Graphics.drawn). A button is pressed when the mouse
-	/// went up inside it this frame (GUI coordinates: y down from the top).</summary>
+	/// went down inside it and up inside it this frame (GUI coordinates: y down from the top).</summary>
 	public static partial class GUI
 	{
 		public static Color contentColor = Color.white;
 
 		static bool Inside(Rect r) { return r.Contains(Event.current.mousePosition); }
+		static bool Clicked(Rect r) { return Input.GetMouseButtonUp(0) && Inside(r) && r.Contains(new Vector2(Input.downPosition.x, Screen.height - Input.downPosition.y)); }
 		public static void Label(Rect r, string text) { Graphics.drawn.Add(new Drawn { rect = r, text = text }); }
-		public static bool Button(Rect r, string text) { Label(r, text); return Input.GetMouseButtonUp(0) && Inside(r); }
-		public static bool Button(Rect r, Texture t) { Graphics.DrawTexture(r, t); return Input.GetMouseButtonUp(0) && Inside(r); }
+		public static bool Button(Rect r, string text) { Label(r, text); return Clicked(r); }
+		public static bool Button(Rect r, Texture t) { Graphics.DrawTexture(r, t); return Clicked(r); }
 		public static bool Button(Rect r, Texture t, GUIStyle style) { return Button(r, t); }
 		public static bool RepeatButton(Rect r, Texture t) { Graphics.DrawTexture(r, t); return Input.GetMouseButton(0) && Inside(r); }
 		public static bool RepeatButton(Rect r, Texture t, GUIStyle style) { return RepeatButton(r, t); }

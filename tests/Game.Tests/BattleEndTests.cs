@@ -91,7 +91,7 @@ public class BattleEndTests
 	}
 
 	[Fact]
-	public void BeatenBossBringsVictoryAndClearsTheEnemies()
+	public void BeatenBossBringsVictoryThenTheNextIslandWithTheScoreSent()
 	{
 		JobRig.Start(13);
 		Character boss = Gm.ctrl.GetBossCharacter();
@@ -102,15 +102,30 @@ public class BattleEndTests
 		Assert.True(TestScene.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
 		Assert.Equal(GameMode.Battle, Gm.ctrl.GetGameMode());
 		Assert.Equal((int)BattleState.Victory, Gm.ctrl.GetGameModeState());
+		Assert.True(TestScene.Recorded("music: BGM_VICTORY looping"));
 
 		TestScene.Run(0.2f);
 		Assert.Equal(0, LivingZako());
 		Assert.NotNull(GameObject.Find("Cannon(Clone)"));
+		Gm.ctrl.AddScore(500);
+		Engine.record.Clear();
+
+		// no enemy comes back while the battle is won; VictoryTimeMax, then GoNextIslandTimeMax
+		TestScene.Run(9.6f);
+		Assert.Equal(0, LivingZako());
+		Assert.Equal((int)BattleState.Victory, Gm.ctrl.GetGameModeState());
+		TestScene.Run(0.4f);
+		Assert.Equal((int)BattleState.GoNextIsland, Gm.ctrl.GetGameModeState());
+		TestScene.Run(1.8f);
 		Assert.Equal(0, JobRig.Count(ScoreLine));
 
-		// no enemy comes back once the battle is won
-		TestScene.Run(40f);
-		Assert.Equal(0, LivingZako());
+		TestScene.Run(0.4f);
+		// the 500 and what coins the player took on the way
+		string sent = Engine.record.Find(l => l.StartsWith(ScoreLine));
+		Assert.EndsWith(" to " + HighScoreBoard, sent);
+		Assert.True(int.Parse(sent.Split(' ')[3]) >= 500, sent);
+		Assert.Equal(2, PlayerPrefs.GetInt("SnsStage"));
+		Assert.Equal(1, JobRig.Count("LoadLevel SceneSns"));
 		TestScene.AssertNoException();
 	}
 

@@ -55,7 +55,7 @@ public class CameraTests
 	}
 
 	[Fact]
-	public void CameraWatchesThePlayerFallingIntoTheSea()
+	public void PlayersFallSwitchesToTheBlurredFallCameraUntilTheResult()
 	{
 		ClearIsland.Start();
 		Character player = ClearIsland.Player;
@@ -63,28 +63,16 @@ public class CameraTests
 
 		Assert.True(TestScene.RunUntil(() => !player.IsAlive(), 3f));
 		TestScene.Run(0.1f);
-
-		Vector3 dir = player.transform.forward + new Vector3(0, 0.1f, 0);
-		AssertNear(player.transform.position + Vector3.Scale(new Vector3(1, 3.5f, 5.5f), dir), Cam.position, 0.05f);
-		AssertLooksAt(player.transform.position);
-	}
-
-	[Fact]
-	public void FallCameraBlursAndTheResultCameraClearsIt()
-	{
-		ClearIsland.Start();
-		GameObject player = Gm.ctrl.GetPlayerObj();
-
-		Gm.mainCamera.SetStateTraceFallSea(player);
-		TestScene.Run(0.1f);
 		Assert.True(Enabled<MotionBlur>());
-		Vector3 dir = player.transform.forward + new Vector3(0, 0.1f, 0);
-		AssertNear(player.transform.position + Vector3.Scale(new Vector3(1, 2.5f, 5.5f), dir), Cam.position, 0.01f);
+		Vector3 dir = player.transform.TransformDirection(Vector3.left) + player.transform.TransformDirection(Vector3.up);
+		AssertNear(player.transform.position + Vector3.Scale(new Vector3(1, 4, 7), dir), Cam.position, 0.05f);
+		AssertLooksAt(player.transform.position);
 
-		Gm.mainCamera.SetStateResult();
+		Assert.True(TestScene.RunUntil(() => Gm.ctrl.GetGameMode() == GameMode.Result, 5f));
 		TestScene.Run(0.1f);
 		Assert.False(Enabled<MotionBlur>());
-		AssertNear(player.transform.position + Vector3.Scale(new Vector3(4, 0, 4), dir) + new Vector3(0, 0.5f, 0), Cam.position, 0.01f);
+		Vector3 forward = player.transform.forward + new Vector3(0, 0.1f, 0);
+		AssertNear(player.transform.position + Vector3.Scale(new Vector3(4, 0, 4), forward) + new Vector3(0, 0.5f, 0), Cam.position, 0.01f);
 	}
 
 	[Fact]

@@ -4,8 +4,7 @@ using Xunit;
 /// <summary>Job 15: GreeController on the GameController object: leaderboard, dashboards, wallet.</summary>
 public class GreeTests
 {
-	// The GREE stand-in keeps every board's best score for the whole test run, so each test sends to boards
-	// of its own.
+	// The GREE stand-in keeps the best scores in a file beside the saves, so each test starts with none.
 	static GreeController Controller()
 	{
 		TestScene.StartBattle();
@@ -29,6 +28,21 @@ public class GreeTests
 		Assert.Equal(1234, gree.GetLeaderboardHighScore(9101));
 		Assert.Equal(1, gree.GetLeaderboardRanking(9101));
 		Assert.Equal(1234, PlayerPrefs.GetInt("HighScore"));
+	}
+
+	[Fact]
+	public void HighScoreIsKeptWhenTheNextRunSendsLess()
+	{
+		string saves = TestScene.NewPrefsFile();
+		TestScene.StartBattle(saves);
+		Gm.ctrl.GetComponent<GreeController>().SendLeaderboard(9102, 100);
+
+		TestScene.StartBattle(saves);
+		GreeController gree = Gm.ctrl.GetComponent<GreeController>();
+		gree.SendLeaderboard(9102, 0);
+
+		Assert.Equal(100, gree.GetLeaderboardHighScore(9102));
+		Assert.Equal(100, PlayerPrefs.GetInt("HighScore"));
 	}
 
 	[Fact]

@@ -283,15 +283,17 @@ public class ItemBoxTests
 		Assert.NotNull(GameObject.FindWithTag("ItemBox"));
 	}
 
-	[Fact]
-	public void ObstacleThatSankComesBackTenSecondsAfterItIsGone()
+	static GameObject StageObstacleAtTheRespawnSpot()
 	{
-		ClearIsland.Start();
-		GameObject spawner = Gm.generator.InstantiateRespawn(RespawnType.Obstacle, new Vector3(-5, 0.5f, 3));
-		spawner.GetComponent<RespawnObstacle>().AddObjectType(ObstacleType.IceBlockMoveA);
-		TestScene.Run(0.1f);
-		GameObject block = GameObject.FindWithTag("Obstacle");
-		Assert.Equal("IceBlockMoveA(Clone)", block.name);
+		return System.Array.Find(GameObject.FindGameObjectsWithTag("Obstacle"), o => Vector3.Distance(o.transform.position, new Vector3(-5, 0.5f, 3)) < 1f);
+	}
+
+	[Fact]
+	public void StageObstacleThatSankComesBackTenSecondsAfterItIsGone()
+	{
+		TestScene.StartBattle();
+		GameObject block = StageObstacleAtTheRespawnSpot();
+		Assert.StartsWith("IceBlockMove", block.name);
 
 		block.transform.position = new Vector3(-15, 0.5f, 3);
 		Assert.True(TestScene.RunUntil(() => ClearIsland.Heard("SE_FALLSEA"), 2f));
@@ -299,12 +301,10 @@ public class ItemBoxTests
 		Assert.True(block);
 		Assert.True(TestScene.RunUntil(() => !block, 2f));
 		TestScene.Run(9.5f);
-		Assert.Null(GameObject.FindWithTag("Obstacle"));
+		Assert.Null(StageObstacleAtTheRespawnSpot());
 		TestScene.Run(1f);
 
-		GameObject next = GameObject.FindWithTag("Obstacle");
-		Assert.NotNull(next);
-		Assert.Equal(new Vector3(-5, 0.5f, 3), next.transform.position);
+		Assert.StartsWith("IceBlockMove", StageObstacleAtTheRespawnSpot().name);
 	}
 
 	[Fact]
