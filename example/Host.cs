@@ -295,8 +295,9 @@ public static class Host
 		GameObject box = me.IsEquipSmash() ? null : Nearest(player, "ItemBox", go => go.GetComponent<ItemBox>().GetItemBoxType() >= Def.ItemBoxTypeSmashStart
 			&& go.GetComponent<ItemBox>().GetItemBoxType() <= Def.ItemBoxTypeSmashEnd);
 		if (box) target = box;
-		if (new Vector2(player.transform.position.x, player.transform.position.z).magnitude > 7.5f) target = Gm.ctrl._stageTransform.gameObject;
-		_nextFlick = Time.time + (box ? 1f : 2f);
+		bool nearEdge = new Vector2(player.transform.position.x, player.transform.position.z).magnitude > 7f;
+		if (nearEdge) target = Gm.ctrl._stageTransform.gameObject;
+		_nextFlick = Time.time + (nearEdge ? 0.5f : box ? 1f : 2f);
 		if (target) Flick(player.transform.position, target.transform.position);
 	}
 	/// <summary>The nearest object of the tag that is wanted.</summary>

@@ -26,8 +26,18 @@ public class SmashTests
 		return Object.FindObjectsOfType(typeof(Smash)).Length;
 	}
 
+	/// <summary>A tap on the smash window over the player, through the stand-in's mouse.</summary>
+	static void TapTheSmashWindow()
+	{
+		Vector2 window = Host.SmashWindowPoint();
+		Input.SetMouse(window, true);
+		Engine.Step();
+		Input.SetMouse(window, false);
+		Engine.Step();
+	}
+
 	[Fact]
-	public void PlayerSwingsTheBatFromAnItemBoxAtTheBoss()
+	public void PlayerSwingsTheBatFromAnItemBoxThroughTheSmashWindow()
 	{
 		UnityEngine.Random.seed = 1;
 		TestScene.StartBattle();
@@ -36,13 +46,13 @@ public class SmashTests
 		GameObject box = Gm.generator.InstantiateItemBox(ItemBoxType.Bat, player.transform.position);
 		box.GetComponent<ItemBox>().SetItemBoxType(ItemBoxType.Bat);
 		TestScene.Run(0.1f);
+		Assert.Equal(SmashType.Bat, player.GetEquipSmashType());
 		Character boss = Gm.ctrl.GetBossCharacter();
 		boss.transform.position = player.transform.position + new Vector3(0, 0, 1.6f);
 		player.transform.LookAt(boss.transform.position);
 		float hp = boss.GetHp();
 
-		Assert.True(player.IsCanUseEquipSmash());
-		player.UseEquipSmash();
+		TapTheSmashWindow();
 		Assert.Equal(SmashType.Bat, player.GetUsingSmashType());
 		Assert.False(player.IsEquipSmash());
 		TestScene.Run(1f);
@@ -51,6 +61,23 @@ public class SmashTests
 		Assert.True(ClearIsland.Heard("SE_BLOW"));
 		Assert.False(player.IsUsingSmash());
 		Assert.Equal(0, SmashObjects());
+	}
+
+	[Fact]
+	public void SmashWindowFiresTheSkillWhenNoneIsEquippedAndShowsNGWhileItCannot()
+	{
+		ClearIsland.Start();
+		Character player = ClearIsland.Player;
+		player.SetSkillSmashType(SmashType.Tornado, SmashGrade.Super);
+		TestScene.Run(0.1f);
+		Assert.Contains(Graphics.drawn, d => d.texture && d.texture.name == "list_ss_tornado");
+		Assert.DoesNotContain(Graphics.drawn, d => d.texture && d.texture.name == "g-item-ng");
+
+		TapTheSmashWindow();
+		Assert.Equal(SmashType.Tornado, player.GetUsingSmashType());
+		Assert.Equal(SmashType.Tornado, player.GetSkillSmashType());
+		Engine.Step();
+		Assert.Contains(Graphics.drawn, d => d.texture && d.texture.name == "g-item-ng");
 	}
 
 	[Theory]

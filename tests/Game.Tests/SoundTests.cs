@@ -54,17 +54,27 @@ public class SoundTests
 	}
 
 	[Fact]
-	public void MuteSavedInOneRunSilencesTheNext()
+	public void MuteSavedInOneRunSilencesTheNextAndItsMusic()
 	{
 		string prefs = TestScene.NewPrefsFile();
 		TestScene.StartBattle(prefs);
 		Gm.ctrl.SaveDataBool(SaveDataType.Mute, true);
 
 		TestScene.StartBattle(prefs);
+		Assert.DoesNotContain(Engine.record, l => l.StartsWith("music:"));
 		Engine.record.Clear();
 		Gm.sound.PlaySE(SE.Coin, Vector3.zero);
 
 		Assert.Empty(Engine.record);
+	}
+
+	[Fact]
+	public void BattleStartsItsMusicLoopingOnTheBgmSource()
+	{
+		TestScene.StartBattle();
+
+		Assert.Contains("music: BGM_GAMEMAP looping", Engine.record);
+		Assert.Equal("BGM_GAMEMAP", Gm.sound.GetComponent<AudioSource>().clip.name);
 	}
 
 	[Fact]
