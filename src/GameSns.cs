@@ -220,9 +220,11 @@ public class GameSns : GameController {
 		if (type >= SmashType.Wing && type <= SmashType.Glove) {
 			icon = (!isEquip && SmashGrade.Super.Equals(player.GetSkillSmashGrade()) ? ImageNo.SmashSuperWing : ImageNo.SmashWing) + (type - SmashType.Wing);
 		}
-		DrawTexture(px + SnsUI.PlayerSmashIconPX, py + SnsUI.PlayerSmashIconPY, SnsUI.PlayerSmashIconPW, SnsUI.PlayerSmashIconPH, GetTexture(icon));
+		float ix = px + SnsUI.PlayerSmashIconPX;
+		float iy = py + SnsUI.PlayerSmashIconPY;
+		DrawTexture(ix, iy, SnsUI.PlayerSmashIconPW, SnsUI.PlayerSmashIconPH, GetTexture(icon));
 		if (isEquip ? !player.IsCanUseEquipSmash() : !player.IsCanUseSmashSkill()) {
-			DrawTexture(px + SnsUI.PlayerSmashIconPX, py + SnsUI.PlayerSmashIconPY, SnsUI.PlayerSmashIconPW, SnsUI.PlayerSmashIconPH, GetTexture(ImageNo.SmashNG));
+			DrawTexture(ix, iy, SnsUI.PlayerSmashIconPW, SnsUI.PlayerSmashIconPH, GetTexture(ImageNo.SmashNG));
 		}
 
 		// the equipped smash counts one; the skill has no count

@@ -93,9 +93,10 @@ namespace Gree
 		}
 		/// <summary>The local user's best on this board; being its only player, rank 1.</summary>
 		public void LoadScores(Action<bool> callback) {
-			int i = Score.Read().FindIndex(kv => kv.Key == id);
+			List<KeyValuePair<string, long>> scores = Score.Read();
+			int i = scores.FindIndex(kv => kv.Key == id);
 			bool ok = Authorizer.IsAuthorized() && i >= 0;
-			if (ok) localUserScore = new Score(id, Score.Read()[i].Value) { rank = 1 };
+			if (ok) localUserScore = new Score(id, scores[i].Value) { rank = 1 };
 			if (callback != null) callback(ok);
 		}
 	}
