@@ -12,8 +12,6 @@ public static class Host
 	public static void Start() { Start(null); }
 	public static void Start(string prefsFile)
 	{
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		if (prefsFile != null) PlayerPrefs.filePath = prefsFile;
 		Engine.Reset();
 		Contacts.Reset();

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /**
  * キャラクターテーブル
@@ -48,39 +49,39 @@ public class CharacterTable : MonoBehaviour {
 			_characterData[array_no].textureNo = tempInt;
 		
 			n = (int) CharacterTableLayout.Attack;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].attack = tempFloat;
 		
 			n = (int) CharacterTableLayout.Defense;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].defense = tempFloat;
 		
 			n = (int) CharacterTableLayout.SmashAttack;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].smashAttack = tempFloat;
 		
 			n = (int) CharacterTableLayout.SmashDefense;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].smashDefense = tempFloat;
 		
 			n = (int) CharacterTableLayout.HpMax;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].HpMax = tempFloat;
 		
 			n = (int) CharacterTableLayout.Speed;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].speed = tempFloat;
 		
 			n = (int) CharacterTableLayout.Mass;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].mass = tempFloat;
 		
 			n = (int) CharacterTableLayout.Size;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].size = tempFloat;
 		
 			n = (int) CharacterTableLayout.Friction;
-			float.TryParse(line[n], out tempFloat);
+			float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
 			_characterData[array_no].friction = tempFloat;
 
 			n = (int)CharacterTableLayout.Exp;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /**
  * エネミーテーブル
@@ -62,7 +63,7 @@ public class EnemyTable : MonoBehaviour {
                 _enemyData[array_no, i].probability = tempInt;
 
                 n = (int)EnemyTableLayout.RespawnWait + (i * 3);
-                float.TryParse(line[n], out tempFloat);
+                float.TryParse(line[n], NumberStyles.Float, CultureInfo.InvariantCulture, out tempFloat);
                 _enemyData[array_no, i].respawnWait = tempFloat;
             }
 		}

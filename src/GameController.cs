@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class GameController : MonoBehaviour {
 
@@ -425,9 +426,9 @@ public class GameController : MonoBehaviour {
 	// create ground
 	protected void CreateGround(string[] line) {
 		GroundType type = (GroundType)int.Parse(line[1]);
-		float x = float.Parse(line[2]);
-		float y = float.Parse(line[3]);
-		float z = float.Parse(line[4]);
+		float x = float.Parse(line[2], CultureInfo.InvariantCulture);
+		float y = float.Parse(line[3], CultureInfo.InvariantCulture);
+		float z = float.Parse(line[4], CultureInfo.InvariantCulture);
 
 		GameObject obj = _generator.InstantiateGround(type, new Vector3(x, y, z));
 		if (obj) obj.transform.parent = _stageTransform;
@@ -435,12 +436,12 @@ public class GameController : MonoBehaviour {
 
 	// create maincamera
 	protected void CreateMainCamera(string[] line) {
-		float px = float.Parse(line[1]);
-		float py = float.Parse(line[2]);
-		float pz = float.Parse(line[3]);
-		float rx = float.Parse(line[4]);
-		float ry = float.Parse(line[5]);
-		float rz = float.Parse(line[6]);
+		float px = float.Parse(line[1], CultureInfo.InvariantCulture);
+		float py = float.Parse(line[2], CultureInfo.InvariantCulture);
+		float pz = float.Parse(line[3], CultureInfo.InvariantCulture);
+		float rx = float.Parse(line[4], CultureInfo.InvariantCulture);
+		float ry = float.Parse(line[5], CultureInfo.InvariantCulture);
+		float rz = float.Parse(line[6], CultureInfo.InvariantCulture);
 
 		// Field 7 is the weather id. Setting the weather also spawns the matching particle object
 		// under the stage.
@@ -455,9 +456,9 @@ public class GameController : MonoBehaviour {
 	// create obstacle
 	protected void CreateObstacle(string[] line) {
 
-		float x = float.Parse(line[1]);
-		float y = float.Parse(line[2]);
-		float z = float.Parse(line[3]);
+		float x = float.Parse(line[1], CultureInfo.InvariantCulture);
+		float y = float.Parse(line[2], CultureInfo.InvariantCulture);
+		float z = float.Parse(line[3], CultureInfo.InvariantCulture);
 		// Layout fields: 1-3 position, 4 respawn flag, 5 type count, then that many type ids from
 		// index 6. These use direct parsing, so a short or malformed line throws.
 		bool isRespawn = bool.Parse(line[4]);
@@ -630,7 +631,7 @@ public class GameController : MonoBehaviour {
 	protected float GetStageLayoutFloat(string[] line, int ofs) {
 
 		if (ofs >= 0 && ofs < line.Length) {
-			return float.Parse(line[ofs]);
+			return float.Parse(line[ofs], CultureInfo.InvariantCulture);
 		}
 
 		return 0f;
@@ -666,6 +667,8 @@ public class GameController : MonoBehaviour {
 	public int GetMemberNum() {
 		int num = 0;
 		foreach(GameObject go in _listMember) {
+			// Destroyed members stay in the list until RemoveMemberAll, so they are skipped.
+			if (!go) continue;
 			Character character = go.GetComponent<Character>();
 			// Members in the Death state are excluded. Every member needs a Character component
 			// here.
@@ -717,6 +720,7 @@ public class GameController : MonoBehaviour {
 	// get memberlist characterobj at character type
 	public GameObject GetMemberCharacterObj(CharacterType characterType) {
 		foreach(GameObject go in _listMember) {
+			if (!go) continue;
 			Character character = go.GetComponent<Character>();
 			if (character.GetCharacterType().Equals(characterType)) {
 				return go;
@@ -1001,7 +1005,8 @@ public class GameController : MonoBehaviour {
 			Vector2 vec = Camera.main.ViewportToScreenPoint(new Vector2(px, py));
 			Vector2 vec2 = Camera.main.ViewportToScreenPoint(new Vector2(pw, ph));
 			
-			GUIStyle guiStyle = GUIStyle.none;
+			// A style of its own (a blank one, as GUIStyle.none), since the images are set on it.
+			GUIStyle guiStyle = new GUIStyle();
 			Rect rect = new Rect(vec.x, vec.y, vec2.x, vec2.y);
 
 			// With a one-shot button the normal image is drawn by DrawTexture so it gets the flip

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -46,9 +47,9 @@ public class NodeTable : MonoBehaviour
 		_groundType[record_ofs] = (GroundType)num;
 		x = 1; int.TryParse(line[x], out num);	_nodeID[record_ofs] = num;
 		_position[record_ofs] = Vector3.zero;
-		x = 2; float fnum; float.TryParse(line[x], out fnum);	_position[record_ofs].x = fnum;
-		x = 3; float.TryParse(line[x], out fnum);	_position[record_ofs].y = fnum;
-		x = 4; float.TryParse(line[x], out fnum);	_position[record_ofs].z = fnum;
+		x = 2; float fnum; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].x = fnum;
+		x = 3; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].y = fnum;
+		x = 4; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].z = fnum;
 		x = 5;
 		int.TryParse(line[x], out num);
 		_graphNum[record_ofs] = num;

@@ -53,9 +53,8 @@ public class RespawnBoss : MonoBehaviour
 	{
 		if ( Gm.ctrl.GetGameMode() == GameMode.Battle )
 		{
-			// Assumes the boss was created; if the ID was not positive or creation failed,
-			// _bossCharacter is null here.
-			if ( _bossCharacter.GetState() == CharacterState.Death )
+			// With no boss made (an ID not positive, or creation failed) there is nothing to wait for.
+			if ( _bossCharacter && _bossCharacter.GetState() == CharacterState.Death )
 			{
 				// The chest is made before Destroy, while this object's position is still
 				// available; Destroy takes effect at the end of the frame.

@@ -71,8 +71,8 @@ public class RespawnEnemy : MonoBehaviour
 	/// </summary>
 	protected void Start()
 	{
-		//エネミーリスポーン開始
-		this.Respawn();
+		//エネミーリスポーン開始 (a count of 0 makes none)
+		if ( _respawnNum == RespawnInfinity || _respawnNum > 0 ) this.Respawn();
 	}
 
 	/// <summary>
@@ -122,8 +122,7 @@ public class RespawnEnemy : MonoBehaviour
 			{
 				if ( _listEnemy.Count > 0 )
 				{
-					// Removing at index i while i still advances skips the next element, so some
-					// entries can stay until a later frame.
+					// i steps back after each removal, so the entry moved into its place is seen too.
 					for ( int i = 0; i < _listEnemy.Count; i++ )
 					{
 						if ( _listEnemy[i] )
@@ -135,6 +134,7 @@ public class RespawnEnemy : MonoBehaviour
 						}
 						//リストの削除
 						_listEnemy.Remove( _listEnemy[i] );
+						i--;
 					}
 				}
 			}
@@ -172,6 +172,7 @@ public class RespawnEnemy : MonoBehaviour
 				if ( !_listEnemy[i] || _listEnemy[i].GetState() == CharacterState.Death )
 				{
 					_listEnemy.Remove( _listEnemy[i] );
+					i--;
 				}
 			}
 		}

@@ -182,6 +182,9 @@ public class SmashHug : Smash
 	/// </summary>
 	public override void FinishSmash ()
 	{
+		// エフェクト削除 (a smash cut short in the drain window still holds it).
+		Destroy(_particleObj);
+
 		// This runs whenever a target was grabbed, whether the hold ended normally or early
 		// through death or ice. The user gains HP and the target takes smash damage.
 		if ( _hugTarget ) {

@@ -127,9 +127,8 @@ public class SmashMine : Smash
 			Vector3 velocity = new Vector3(forward.x*power, 3.0f*power, forward.z*power);
 
 			if ( Gm.ctrl.GetEdition() == Edition.Suv ) {
-				// This scales the body's existing velocity, not the impulse, and only in the Suv
-				// edition.
-				target.rigidbody.velocity *= 1.2f;
+				// The Suv edition's blast is 1.2 times as strong.
+				velocity *= 1.2f;
 			}
 
 			// ブローアウト.

@@ -45,6 +45,7 @@ public class SmashWing : Smash {
 
 		if( !_character.IsAlive() ) {
 			FinishSmash();
+			return;
         }
 
 		_timer += Time.deltaTime;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -34,6 +35,28 @@ public class DataTests
 		Node node = GameObject.Find("104").GetComponent<Node>();
 		Assert.Equal(new Vector3(9, 0.5f, 0), node.transform.position);
 		Assert.Equal(new[] { 103, 105, 101 }, node._graph);
+	}
+
+	[Fact]
+	public void TablesAndLayoutReadAlikeOnADeviceThatWritesDecimalCommas()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try {
+			TestScene.StartBattle();
+			CharacterTable table = Table<CharacterTable>();
+			table.SetCharacterTableRecord(15, "15,1,1,10.5,10,10,10,100,110,80,90,100,10,3,1,0".Split(','));
+
+			Assert.Equal(10.5f, table.GetCharacterData(15).attack);
+			// NodeTable.csv 1,104,9,0.5,0,... and Stage_Circle.csv 5,2,70,0,90,1.5,1.5,1.5
+			Assert.Equal(new Vector3(9, 0.5f, 0), GameObject.Find("104").transform.position);
+			Assert.Contains(Gm.ctrl._stageTransform.GetComponentsInChildren<Transform>(), t => t.localScale == new Vector3(1.5f, 1.5f, 1.5f));
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

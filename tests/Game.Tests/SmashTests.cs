@@ -321,6 +321,21 @@ public class SmashTests
 	}
 
 	[Fact]
+	public void HugCutShortInTheDrainWindowTakesItsDrainEffectAway()
+	{
+		Duel(CharacterId.Zombie, new Vector3(0, 0, 5f));
+
+		_user.UseSmashSkill();
+		TestScene.Run(1.2f);
+		Assert.NotNull(GameObject.Find("HugDrain(Clone)"));
+		_user.SetIce(new GameObject("ice"), 3f);
+		TestScene.Run(0.1f);
+
+		Assert.False(_user.IsUsingSmash());
+		Assert.Null(GameObject.Find("HugDrain(Clone)"));
+	}
+
+	[Fact]
 	public void TransparentUserCannotBeTouchedUntilItEnds()
 	{
 		Duel(CharacterId.Ghost, new Vector3(0, 0, 5f));
