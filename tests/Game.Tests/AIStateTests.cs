@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 6: computer characters, with their AI and search view added as the stage's spawners
+/// <summary>Computer characters, with their AI and search view added as the stage's spawners
 /// add them, on the island with the host's contacts.</summary>
 public class AIStateTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 10, the AI slips: a wandering AI does not go back to the node it just left while another
+/// <summary>A wandering AI does not go back to the node it just left while another
 /// neighbour exists (AI.UpdateNode); the random dash goes in the drawn direction from the character's own
 /// position (StateAttackCharacter.Move).</summary>
 public class AITests

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 11: time over leads to the result and the ground sinks (Ground); a beaten boss to victory,
+/// <summary>Time over leads to the result and the ground sinks (Ground); a beaten boss to victory,
 /// enemies cleared; the player's fall to the result; the score goes to the leaderboard (GameSns.GameExec,
 /// SetResult).</summary>
 public class BattleEndTests

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: rivals and obstacles blow each other off; a strong hit stuns and damages, a weak one
+/// <summary>Rivals and obstacles blow each other off; a strong hit stuns and damages, a weak one
 /// only bumps; the HP state changes speed, defense and the body's texture (Character, CharacterSns,
 /// CharacterModel).</summary>
 public class BumpTests

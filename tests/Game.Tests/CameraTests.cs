@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: the main camera's states (trace, smash, fall, result, orbits), weather and effects.</summary>
+/// <summary>The main camera's states (trace, smash, fall, result, orbits), weather and effects.</summary>
 public class CameraTests
 {
 	static Transform Cam { get { return Camera.main.transform; } }

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 20: the look-up tables: inventory items (names, prices, limits, lists), images and
+/// <summary>The look-up tables: inventory items (names, prices, limits, lists), images and
 /// animations by name, model bodies, smash tables and item boxes.</summary>
 public class CatalogueTests
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 9: coins from the coin spawner or the generator, picked up by touch; the coin powerups and
+/// <summary>Coins from the coin spawner or the generator, picked up by touch; the coin powerups and
 /// the magnet.</summary>
 public class CoinTests
 {

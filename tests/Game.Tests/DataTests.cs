@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 9: the DataSns tables, each read through its own class as GameSns loads them.</summary>
+/// <summary>The DataSns tables, each read through its own class as GameSns loads them.</summary>
 public class DataTests
 {
 	static T Table<T>() where T : Component { return Gm.ctrl.GetComponent<T>(); }

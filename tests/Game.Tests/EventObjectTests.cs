@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: character models and treasure boxes on the event objects the stage places
+/// <summary>Character models and treasure boxes on the event objects the stage places
 /// (EventObject, CharacterModel, TreasureBox).</summary>
 public class EventObjectTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 21: a rival that the player finishes gives its table exp; SnsDef.ExMax raises the saved level
+/// <summary>A rival that the player finishes gives its table exp; SnsDef.ExMax raises the saved level
 /// with the level-up text, status message, sound and animation (CharacterSns.Death, GameSns.AddExp).</summary>
 public class ExpTests
 {

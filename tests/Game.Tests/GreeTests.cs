@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: GreeController on the GameController object: leaderboard, dashboards, wallet.</summary>
+/// <summary>GreeController on the GameController object: leaderboard, dashboards, wallet.</summary>
 public class GreeTests
 {
 	// The GREE stand-in keeps the best scores in a file beside the saves, so each test starts with none.

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 7: item boxes picked up by touch (the host's contacts) and their effects; the item box
+/// <summary>Item boxes picked up by touch (the host's contacts) and their effects; the item box
 /// and obstacle spawners.</summary>
 public class ItemBoxTests
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: Native forwards to the device plugin (NativeAndroid) and checks the system language.</summary>
+/// <summary>Native forwards to the device plugin (NativeAndroid) and checks the system language.</summary>
 public class NativeTests
 {
 	[Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 19: the effect objects the game makes through the generator: stun stars, the heart, the
+/// <summary>The effect objects the game makes through the generator: stun stars, the heart, the
 /// level-up text, the star crash and the timed one-shot particles.</summary>
 public class ParticleTests
 {

@@ -47,7 +47,7 @@ static class JobRig
 	}
 }
 
-/// <summary>Job 3: the player's flick moves the character (PlayerController, Character.SetMoveForce) and
+/// <summary>The player's flick moves the character (PlayerController, Character.SetMoveForce) and
 /// shows the flick trail (MouseTracker).</summary>
 public class PlayerTests
 {

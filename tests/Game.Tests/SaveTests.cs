@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 14: save data, first-run defaults and what one run keeps for the next.</summary>
+/// <summary>Save data, first-run defaults and what one run keeps for the next.</summary>
 public class SaveTests
 {
 	/// <summary>Starts again on the saves of an earlier run, read back from its file.</summary>

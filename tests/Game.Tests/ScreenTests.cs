@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the controller's screen helpers: drawing in viewport units, buttons, digit padding,
+/// <summary>The controller's screen helpers: drawing in viewport units, buttons, digit padding,
 /// petals, scrolling, status messages and pause.</summary>
 public class ScreenTests
 {

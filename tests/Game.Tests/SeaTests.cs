@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: a character that falls in drowns and dies (FallSea, Drown, Death timers); dead enemies
+/// <summary>A character that falls in drowns and dies (FallSea, Drown, Death timers); dead enemies
 /// drop their coins (RespawnCoin) and are replaced from the enemy table (RespawnEnemy); a beaten boss
 /// leaves a treasure box (RespawnBoss).</summary>
 public class SeaTests

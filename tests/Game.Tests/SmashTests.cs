@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Job 8: smash attacks, started through the character's smash API as skills and smash items
+/// <summary>Smash attacks, started through the character's smash API as skills and smash items
 /// start them, run frame by frame with the host's contacts.</summary>
 public class SmashTests
 {
@@ -459,7 +459,7 @@ public class SmashTests
 }
 
 /// <summary>The battle scene with the stage's spawners, item boxes and obstacles cleared: the island,
-/// the sea and the player (at its spawn, (0, 1, -8)) stay. Shared by the job 6-19 tests.</summary>
+/// the sea and the player (at its spawn, (0, 1, -8)) stay. Shared by the tests that place their own rivals and items.</summary>
 public static class ClearIsland
 {
 	public static void Start()

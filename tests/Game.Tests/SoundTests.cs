@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: AudioController, the scene's sound effects, listener and BGM source.</summary>
+/// <summary>AudioController, the scene's sound effects, listener and BGM source.</summary>
 public class SoundTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the treasure box gives an item from the treasure table into the inventory
+/// <summary>The treasure box gives an item from the treasure table into the inventory
 /// (GameSns.SetTreasureItem, GetInventoryItemNum, TreasureBox).</summary>
 public class TreasureTests
 {
