@@ -31,7 +31,7 @@ public class AITests
 	[Fact]
 	public void WanderingAINeverTurnsBackToTheNodeItJustLeft()
 	{
-		JobRig.Start(11);
+		BattleRig.Start(11);
 		AI ai = Zako();
 		ai.ChangeState(AIState.Wandering);
 		Vector3 left = ai.GetNowNodePosition();
@@ -53,7 +53,7 @@ public class AITests
 	[Fact]
 	public void PassingANodeOtherThanTheNextOneKeepsThePath()
 	{
-		JobRig.Start(11);
+		BattleRig.Start(11);
 		AI ai = Zako();
 		ai.ChangeState(AIState.Wandering);
 		Vector3 now = ai.GetNowNodePosition(), next = ai.GetNextNodePosition();
@@ -66,7 +66,7 @@ public class AITests
 	[Fact]
 	public void AttackingAIDashesInADrawnDirectionFromItsOwnPosition()
 	{
-		JobRig.Start(11);
+		BattleRig.Start(11);
 		Character player = Gm.ctrl.GetPlayerCharacter();
 		AI ai = Zako();
 		Character c = ai.GetComponent<Character>();

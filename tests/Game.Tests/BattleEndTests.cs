@@ -44,11 +44,11 @@ public class BattleEndTests
 	[Fact]
 	public void TimeOverEndsTheBattleReportsTheScoreAndSinksTheGround()
 	{
-		JobRig.Start(13);
+		BattleRig.Start(13);
 		Gm.ctrl.AddScore(1234);
 		RunHoldingThePlayer(89.5f);
 		Assert.Equal(GameMode.Battle, Gm.ctrl.GetGameMode());
-		Assert.Equal(0, JobRig.Count(ScoreLine));
+		Assert.Equal(0, BattleRig.Count(ScoreLine));
 
 		RunHoldingThePlayer(0.6f);
 		Assert.Equal(GameMode.Result, Gm.ctrl.GetGameMode());
@@ -63,7 +63,7 @@ public class BattleEndTests
 	[Fact]
 	public void GroundStandsASecondThenSinksShakingUntilItGoesAtTenSeconds()
 	{
-		JobRig.Start(13);
+		BattleRig.Start(13);
 		Assert.True(RunHoldingThePlayer(91f, () => Gm.ctrl.GetGameMode() == GameMode.Result));
 		GameObject ground = Ground();
 		Engine.record.Clear();
@@ -78,7 +78,7 @@ public class BattleEndTests
 		Assert.InRange(p.y, -0.25f, -0.1f);
 		Assert.InRange(p.x, -0.45f, -0.25f);
 		Assert.Equal(p.x, p.z, 4);
-		Assert.Equal(1, JobRig.Count("sound: SE_GROUND_DOWN"));
+		Assert.Equal(1, BattleRig.Count("sound: SE_GROUND_DOWN"));
 		TestScene.Run(1f);
 		Assert.InRange(ground.transform.position.y, -1.8f, -1.6f);
 
@@ -86,19 +86,19 @@ public class BattleEndTests
 		Assert.True(ground);
 		TestScene.Run(0.2f);
 		Assert.False(ground);
-		Assert.Equal(1, JobRig.Count("sound: SE_GROUND_DOWN"));
-		Assert.Equal(0, JobRig.Count(ScoreLine));
+		Assert.Equal(1, BattleRig.Count("sound: SE_GROUND_DOWN"));
+		Assert.Equal(0, BattleRig.Count(ScoreLine));
 	}
 
 	[Fact]
 	public void BeatenBossBringsVictoryThenTheNextIslandWithTheScoreSent()
 	{
-		JobRig.Start(13);
+		BattleRig.Start(13);
 		Character boss = Gm.ctrl.GetBossCharacter();
 		RunHoldingThePlayer(12f);	// the second enemy of the stage's endless spawner comes
 		Assert.True(LivingZako() >= 2);
 
-		JobRig.OffTheIsland(boss);
+		BattleRig.OffTheIsland(boss);
 		Assert.True(TestScene.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
 		Assert.Equal(GameMode.Battle, Gm.ctrl.GetGameMode());
 		Assert.Equal((int)BattleState.Victory, Gm.ctrl.GetGameModeState());
@@ -117,7 +117,7 @@ public class BattleEndTests
 		TestScene.Run(0.4f);
 		Assert.Equal((int)BattleState.GoNextIsland, Gm.ctrl.GetGameModeState());
 		TestScene.Run(1.8f);
-		Assert.Equal(0, JobRig.Count(ScoreLine));
+		Assert.Equal(0, BattleRig.Count(ScoreLine));
 
 		TestScene.Run(0.4f);
 		// the 500 and what coins the player took on the way
@@ -125,17 +125,17 @@ public class BattleEndTests
 		Assert.EndsWith(" to " + HighScoreBoard, sent);
 		Assert.True(int.Parse(sent.Split(' ')[3]) >= 500, sent);
 		Assert.Equal(2, PlayerPrefs.GetInt("SnsStage"));
-		Assert.Equal(1, JobRig.Count("LoadLevel SceneSns"));
+		Assert.Equal(1, BattleRig.Count("LoadLevel SceneSns"));
 		TestScene.AssertNoException();
 	}
 
 	[Fact]
 	public void PlayersFallEndsTheBattleAsGameOverWithTheGroundKept()
 	{
-		JobRig.Start(13);
+		BattleRig.Start(13);
 		Character player = Gm.ctrl.GetPlayerCharacter();
 		Gm.ctrl.AddScore(777);
-		JobRig.OffTheIsland(player);
+		BattleRig.OffTheIsland(player);
 		Assert.True(TestScene.RunUntil(() => player.GetState() == CharacterState.Death, 4f));
 		Engine.Step();
 
@@ -146,6 +146,6 @@ public class BattleEndTests
 		TestScene.Run(3f);
 		Assert.Equal(Vector3.zero, Ground().transform.position);
 		Assert.True(player);
-		Assert.Equal(1, JobRig.Count(ScoreLine));
+		Assert.Equal(1, BattleRig.Count(ScoreLine));
 	}
 }

@@ -10,7 +10,7 @@ public class BumpTests
 
 	static Character StartPlayer()
 	{
-		JobRig.Start(3);
+		BattleRig.Start(3);
 		return Gm.ctrl.GetPlayerCharacter();
 	}
 
@@ -19,7 +19,7 @@ public class BumpTests
 	{
 		Character player = StartPlayer();
 		player.transform.position = new Vector3(0, 1, -5);
-		CharacterSns rival = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(0, 1, -3.8f));
+		CharacterSns rival = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(0, 1, -3.8f));
 		Engine.record.Clear();
 
 		player.rigidbody.velocity = new Vector3(0, 0, 10);
@@ -37,20 +37,20 @@ public class BumpTests
 	public void HitIsStrongFromAForceOfSqrt5000ByAttackOverDefense()
 	{
 		Character player = StartPlayer();
-		CharacterSns weak = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(-3, 1, 0));
-		CharacterSns strong = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(3, 1, 0));
-		CharacterSns rock = JobRig.Rival(Rock, GroupType.Red, new Vector3(0, 1, 3));
+		CharacterSns weak = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(-3, 1, 0));
+		CharacterSns strong = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(3, 1, 0));
+		CharacterSns rock = BattleRig.Rival(Rock, GroupType.Red, new Vector3(0, 1, 3));
 		Engine.record.Clear();
 
 		// attack 10 against defense 6: push = 5 * 10/6 * relative speed, strong from 70.71
-		JobRig.Hit(player, weak, new Vector3(0, 0, -8.4f));
+		BattleRig.Hit(player, weak, new Vector3(0, 0, -8.4f));
 		Assert.Equal(70f / weak.rigidbody.mass, weak.rigidbody.velocity.z, 3);
 		Assert.False(weak.IsStiff());
 		Assert.Equal(60f, weak.GetHp());
 		Assert.Equal("sound: SE_BUMP at " + player.transform.position, Engine.record[0]);
 
 		Engine.record.Clear();
-		JobRig.Hit(player, strong, new Vector3(0, 0, -8.6f));
+		BattleRig.Hit(player, strong, new Vector3(0, 0, -8.6f));
 		Assert.Equal(71.6667f / strong.rigidbody.mass, strong.rigidbody.velocity.z, 3);
 		Assert.True(strong.IsStiff());
 		Assert.Equal(60f - 10f * 10f / 6f, strong.GetHp(), 3);
@@ -59,7 +59,7 @@ public class BumpTests
 
 		// the same speed against defense 20 is only a bump
 		Engine.record.Clear();
-		JobRig.Hit(player, rock, new Vector3(0, 0, -8.6f));
+		BattleRig.Hit(player, rock, new Vector3(0, 0, -8.6f));
 		Assert.False(rock.IsStiff());
 		Assert.Equal(rock.GetHpMax(), rock.GetHp());
 		Assert.True(TestScene.Recorded("sound: SE_BUMP"));
@@ -75,17 +75,17 @@ public class BumpTests
 	public void NoBlowOffFromAStunnedHitterNorOnTeammatesOrTheFallen()
 	{
 		Character player = StartPlayer();
-		CharacterSns rival = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(-3, 1, 0));
-		CharacterSns mate = JobRig.Rival(Jellyfish, GroupType.Blue, new Vector3(3, 1, 0));
-		CharacterSns falling = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(0, 1, 3));
+		CharacterSns rival = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(-3, 1, 0));
+		CharacterSns mate = BattleRig.Rival(Jellyfish, GroupType.Blue, new Vector3(3, 1, 0));
+		CharacterSns falling = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(0, 1, 3));
 		Engine.record.Clear();
 
 		player.SetStiff(SmashType.Attack, 0.5f);
-		JobRig.Hit(player, rival, new Vector3(0, 0, -12));
+		BattleRig.Hit(player, rival, new Vector3(0, 0, -12));
 		player.EndStiff();
-		JobRig.Hit(player, mate, new Vector3(0, 0, -12));
+		BattleRig.Hit(player, mate, new Vector3(0, 0, -12));
 		falling.SetState(CharacterState.FallSea);
-		JobRig.Hit(player, falling, new Vector3(0, 0, -12));
+		BattleRig.Hit(player, falling, new Vector3(0, 0, -12));
 
 		foreach (Character c in new Character[] { rival, mate, falling }) {
 			Assert.Equal(Vector3.zero, c.rigidbody.velocity);
@@ -104,18 +104,18 @@ public class BumpTests
 		Engine.record.Clear();
 
 		// push = 5 * relative speed, whatever the attack
-		JobRig.Hit(player, movable.transform, new Vector3(-4, 0, 0));
+		BattleRig.Hit(player, movable.transform, new Vector3(-4, 0, 0));
 		Assert.Equal(20f / movable.rigidbody.mass, movable.rigidbody.velocity.x, 3);
 		Assert.Equal("sound: SE_BUMP at " + player.transform.position, Engine.record[0]);
 
-		JobRig.Hit(player, fixedBlock.transform, new Vector3(4, 0, 0));
+		BattleRig.Hit(player, fixedBlock.transform, new Vector3(4, 0, 0));
 		Assert.Equal(Vector3.zero, fixedBlock.rigidbody.velocity);
 		Assert.Equal(2, Engine.record.FindAll(l => l.StartsWith("sound: SE_BUMP")).Count);
 
 		// a stunned character pushes nothing
 		player.SetStiff(SmashType.Attack, 0.5f);
 		movable.rigidbody.velocity = Vector3.zero;
-		JobRig.Hit(player, movable.transform, new Vector3(-4, 0, 0));
+		BattleRig.Hit(player, movable.transform, new Vector3(-4, 0, 0));
 		Assert.Equal(Vector3.zero, movable.rigidbody.velocity);
 	}
 
@@ -123,7 +123,7 @@ public class BumpTests
 	public void HpStateSetsSpeedDefenseAndTexture()
 	{
 		StartPlayer();
-		CharacterSns c = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(3, 1, 0));
+		CharacterSns c = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(3, 1, 0));
 		float speed = c.GetSpeed(), defense = c.GetDefense();
 		Assert.Equal("character_011", c.GetMaterial().mainTexture.name);
 
@@ -154,13 +154,13 @@ public class BumpTests
 	public void LowHpHalvesDefenseSoABumpBecomesAStrongHit()
 	{
 		Character player = StartPlayer();
-		CharacterSns high = JobRig.Rival(Rock, GroupType.Red, new Vector3(-3, 1, 0));
-		CharacterSns low = JobRig.Rival(Rock, GroupType.Red, new Vector3(3, 1, 0));
+		CharacterSns high = BattleRig.Rival(Rock, GroupType.Red, new Vector3(-3, 1, 0));
+		CharacterSns low = BattleRig.Rival(Rock, GroupType.Red, new Vector3(3, 1, 0));
 		low.SetHp(50);
 
 		// attack 10 against defense 20, or 10 at Low: push 50 or 100
-		JobRig.Hit(player, high, new Vector3(0, 0, -20));
-		JobRig.Hit(player, low, new Vector3(0, 0, -20));
+		BattleRig.Hit(player, high, new Vector3(0, 0, -20));
+		BattleRig.Hit(player, low, new Vector3(0, 0, -20));
 		Assert.False(high.IsStiff());
 		Assert.Equal(150f, high.GetHp());
 		Assert.True(low.IsStiff());
@@ -171,8 +171,8 @@ public class BumpTests
 	public void DamageTextureGoesOnlyOnTheHurtCharacter()
 	{
 		StartPlayer();
-		CharacterSns hurt = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(-3, 1, 0));
-		CharacterSns well = JobRig.Rival(Jellyfish, GroupType.Red, new Vector3(3, 1, 0));
+		CharacterSns hurt = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(-3, 1, 0));
+		CharacterSns well = BattleRig.Rival(Jellyfish, GroupType.Red, new Vector3(3, 1, 0));
 		hurt.SetHp(10);
 		Assert.Equal("character_011_damage", hurt.GetMaterial().mainTexture.name);
 		Assert.Equal("character_011", well.GetMaterial().mainTexture.name);

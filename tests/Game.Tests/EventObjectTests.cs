@@ -26,7 +26,7 @@ public class EventObjectTests
 	[Fact]
 	public void StageEventObjectsCarryACharacterAndATreasureBoxThatOpens()
 	{
-		JobRig.Start(9);
+		BattleRig.Start(9);
 		Assert.Equal(4, Gm.ctrl._listEventObject.Count);
 		EventObject stand = Placed(EventObjectType.Player);
 		EventObject chest = Placed(EventObjectType.Treasure_1);
@@ -57,7 +57,7 @@ public class EventObjectTests
 	[Fact]
 	public void CharacterTypeAndTextureComeFromTheCharacterTable()
 	{
-		JobRig.Start(9);
+		BattleRig.Start(9);
 		EventObject stand = Placed(EventObjectType.Player);
 
 		// DaemonBear (71) is a WhiteBear model with its own texture
@@ -85,7 +85,7 @@ public class EventObjectTests
 	[Fact]
 	public void NoModelForAnUnknownCharacterNorAChangeBeforeACreate()
 	{
-		JobRig.Start(9);
+		BattleRig.Start(9);
 		EventObject stand = Placed(EventObjectType.Player);
 		EventObject other = Placed(EventObjectType.Treasure_2);
 
@@ -102,7 +102,7 @@ public class EventObjectTests
 	[Fact]
 	public void BoxModelAndMaterialFollowTheItem()
 	{
-		JobRig.Start(9);
+		BattleRig.Start(9);
 		EventObject mine = Placed(EventObjectType.Treasure_1);
 		EventObject ice = Placed(EventObjectType.Treasure_2);
 		EventObject empty = Placed(EventObjectType.Treasure_3);
@@ -128,7 +128,7 @@ public class EventObjectTests
 	[Fact]
 	public void RemoveHideShowAndResetPosition()
 	{
-		JobRig.Start(9);
+		BattleRig.Start(9);
 		EventObject chest = Placed(EventObjectType.Treasure_3);
 		chest.CreateTreasure(InventoryItemType.RecoveryHeart);
 		Transform box = Model(chest, "3d_treasure(Clone)");

@@ -8,9 +8,9 @@ public class ExpTests
 	/// <summary>A Penguin rival (exp 10), bumped by the hitter when there is one, pushed off the island until it dies.</summary>
 	static void Finish(Character hitter)
 	{
-		CharacterSns rival = JobRig.Rival((int)CharacterId.Penguin, GroupType.Red, new Vector3(0, 1, 1.2f));
-		if (hitter) JobRig.Hit(hitter, rival, new Vector3(0, 0, -2f));
-		JobRig.OffTheIsland(rival);
+		CharacterSns rival = BattleRig.Rival((int)CharacterId.Penguin, GroupType.Red, new Vector3(0, 1, 1.2f));
+		if (hitter) BattleRig.Hit(hitter, rival, new Vector3(0, 0, -2f));
+		BattleRig.OffTheIsland(rival);
 		Assert.True(TestScene.RunUntil(() => rival.GetState() == CharacterState.Death, 4f));
 	}
 

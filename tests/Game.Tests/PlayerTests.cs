@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>Setup shared by PlayerTests, BumpTests, SeaTests, TreasureTests, BattleEndTests, EventObjectTests
 /// and AITests.</summary>
-static class JobRig
+static class BattleRig
 {
 	/// <summary>The battle as the example starts it (a new run seeds the random numbers alike), run on until
 	/// every character has started, then the given seed for what follows.</summary>
@@ -53,7 +53,7 @@ public class PlayerTests
 {
 	static Character StartPlayer()
 	{
-		JobRig.Start(3);
+		BattleRig.Start(3);
 		return Gm.ctrl.GetPlayerCharacter();
 	}
 

@@ -29,11 +29,11 @@ public class SeaTests
 	[Fact]
 	public void EnemyThatFallsInDrownsDiesAndDropsItsCoins()
 	{
-		JobRig.Start(5);
+		BattleRig.Start(5);
 		CharacterSns enemy = Zako();
 		int coins = Coins();
 
-		JobRig.OffTheIsland(enemy);
+		BattleRig.OffTheIsland(enemy);
 		TestScene.Run(0.75f);
 		Assert.Equal(CharacterState.FallSea, enemy.GetState());
 		Assert.True(TestScene.RunUntil(() => enemy.GetState() == CharacterState.Drown, 1.5f));
@@ -47,8 +47,8 @@ public class SeaTests
 	[Fact]
 	public void FallSeaDrownsAfterOneAndAHalfSecondsAndDrownDiesAfterAsLong()
 	{
-		JobRig.Start(5);
-		CharacterSns c = JobRig.Rival(11, GroupType.Red, new Vector3(3, 1, 0));
+		BattleRig.Start(5);
+		CharacterSns c = BattleRig.Rival(11, GroupType.Red, new Vector3(3, 1, 0));
 		EnterFallZone(c);
 		Assert.Equal(CharacterState.FallSea, c.GetState());
 
@@ -69,9 +69,9 @@ public class SeaTests
 	[Fact]
 	public void OnlyTheLivingFallInAndOnlyInBattle()
 	{
-		JobRig.Start(5);
-		CharacterSns drowning = JobRig.Rival(11, GroupType.Red, new Vector3(3, 1, 0));
-		CharacterSns inResult = JobRig.Rival(11, GroupType.Red, new Vector3(-3, 1, 0));
+		BattleRig.Start(5);
+		CharacterSns drowning = BattleRig.Rival(11, GroupType.Red, new Vector3(3, 1, 0));
+		CharacterSns inResult = BattleRig.Rival(11, GroupType.Red, new Vector3(-3, 1, 0));
 
 		drowning.SetState(CharacterState.Drown);
 		EnterFallZone(drowning);
@@ -85,8 +85,8 @@ public class SeaTests
 	[Fact]
 	public void DeadEnemyGoesAfterAMinuteButTheDeadPlayerStays()
 	{
-		JobRig.Start(5);
-		CharacterSns enemy = JobRig.Rival(11, GroupType.Red, new Vector3(3, 1, 0));
+		BattleRig.Start(5);
+		CharacterSns enemy = BattleRig.Rival(11, GroupType.Red, new Vector3(3, 1, 0));
 		Character player = Gm.ctrl.GetPlayerCharacter();
 		enemy.SetState(CharacterState.Death);
 		player.SetState(CharacterState.Death);
@@ -101,9 +101,9 @@ public class SeaTests
 	[Fact]
 	public void OnlyRivalsOfThePlayerDropCoins()
 	{
-		JobRig.Start(5);
-		CharacterSns mate = JobRig.Rival(1, GroupType.Blue, new Vector3(3, 1, 0));
-		CharacterSns rival = JobRig.Rival(1, GroupType.Red, new Vector3(-3, 1, 0));
+		BattleRig.Start(5);
+		CharacterSns mate = BattleRig.Rival(1, GroupType.Blue, new Vector3(3, 1, 0));
+		CharacterSns rival = BattleRig.Rival(1, GroupType.Red, new Vector3(-3, 1, 0));
 		int coins = Coins();
 
 		EnterFallZone(mate);
@@ -118,7 +118,7 @@ public class SeaTests
 	[Fact]
 	public void DeadEnemyIsReplacedFromTheEnemyTable()
 	{
-		JobRig.Start(5);
+		BattleRig.Start(5);
 		RespawnEnemy spawner = null;
 		foreach (RespawnEnemy r in GameObject.FindObjectsOfType(typeof(RespawnEnemy)))
 			if (r.transform.position.x > 0) spawner = r;	// the stage's one-at-a-time spawner
@@ -133,7 +133,7 @@ public class SeaTests
 		TestScene.Run(16f);
 		Assert.Single(Living(spawner));
 
-		JobRig.OffTheIsland(first);
+		BattleRig.OffTheIsland(first);
 		Assert.True(TestScene.RunUntil(() => first.GetState() == CharacterState.Death, 4f));
 		Assert.True(TestScene.RunUntil(() => Living(spawner).Count == 1, 31f));
 		CharacterSns next = Living(spawner)[0];
@@ -155,12 +155,12 @@ public class SeaTests
 	[Fact]
 	public void BeatenBossLeavesATreasureBoxWhereItsSpawnerStood()
 	{
-		JobRig.Start(5);
+		BattleRig.Start(5);
 		Character boss = Gm.ctrl.GetBossCharacter();
 		GameObject spawner = boss.transform.parent.gameObject;
 		Vector3 at = spawner.transform.position;
 
-		JobRig.OffTheIsland(boss);
+		BattleRig.OffTheIsland(boss);
 		Assert.True(TestScene.RunUntil(() => boss.GetState() == CharacterState.Death, 4f));
 		Engine.Step();
 

@@ -25,9 +25,9 @@ public class TreasureTests
 	[Fact]
 	public void PlayerOpeningTheBeatenBossBoxGetsAnItemOfTheTreasureTable()
 	{
-		JobRig.Start(7);
+		BattleRig.Start(7);
 		Character boss = Gm.ctrl.GetBossCharacter();
-		JobRig.OffTheIsland(boss);
+		BattleRig.OffTheIsland(boss);
 		Assert.True(TestScene.RunUntil(() => GameObject.FindObjectOfType(typeof(TreasureBox)), 4f));
 		TreasureBox box = (TreasureBox)GameObject.FindObjectOfType(typeof(TreasureBox));
 		foreach (InventoryItemType t in Treasure1) Assert.Equal(0, Num(t));
@@ -47,7 +47,7 @@ public class TreasureTests
 	[Fact]
 	public void DrawsFollowTheTableProbabilitiesAndQuantities()
 	{
-		JobRig.Start(7);
+		BattleRig.Start(7);
 		for (int i = 0; i < 100; i++) Gm.sns.SetTreasureItem(1);
 
 		int wing = Num(Treasure1[0]), ice = Num(Treasure1[1]), heart = Num(Treasure1[2]);
@@ -62,7 +62,7 @@ public class TreasureTests
 	[Fact]
 	public void InventoryStopsAtEachItemsMaximum()
 	{
-		JobRig.Start(7);
+		BattleRig.Start(7);
 		for (int i = 0; i < 600; i++) Gm.sns.SetTreasureItem(2);
 
 		// 99 for the smashes, 1 for the coin sack
@@ -73,7 +73,7 @@ public class TreasureTests
 	[Fact]
 	public void TreasureNumbersOutsideTheTableGiveNothing()
 	{
-		JobRig.Start(7);
+		BattleRig.Start(7);
 		Gm.sns.SetTreasureItem(0);
 		Gm.sns.SetTreasureItem(-1);
 		Gm.sns.SetTreasureItem(3);
@@ -83,8 +83,8 @@ public class TreasureTests
 	[Fact]
 	public void OnlyThePlayerTakesTheBoxAndItLandsFixed()
 	{
-		JobRig.Start(7);
-		CharacterSns rival = JobRig.Rival(1, GroupType.Red, new Vector3(3, 1, 0));
+		BattleRig.Start(7);
+		CharacterSns rival = BattleRig.Rival(1, GroupType.Red, new Vector3(3, 1, 0));
 		TreasureBox box = Box(new Vector3(-3, 1, 0), 1);
 		Engine.Step();
 		Assert.True(box.GetComponent<Rigidbody>().isKinematic);
@@ -99,6 +99,6 @@ public class TreasureTests
 		Engine.Step();
 		Assert.False(box);
 		Assert.Equal(1, Num(Treasure1[0]) + Num(Treasure1[1]) + Num(Treasure1[2]) / 2);
-		Assert.Equal(1, JobRig.Count("sound: SE_STAR3"));
+		Assert.Equal(1, BattleRig.Count("sound: SE_STAR3"));
 	}
 }
