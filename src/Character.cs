@@ -404,7 +404,7 @@ public class Character : MonoBehaviour
 	{
 		if(scale > 0.0f){
 			// Scale is capped at 3; zero or negative is ignored.
-			if(scale > 3.0f){ scale = 3.0f; }
+			if(scale > Def.SizeMax){ scale = Def.SizeMax; }
 			transform.localScale = new Vector3(scale, scale, scale);
 			if(_AI){
 				_AI.SetSearchViewSize(scale);
@@ -425,11 +425,11 @@ public class Character : MonoBehaviour
 	
 	public bool IsHighSpeedNow()
 	{
-		float force = GetVelocitySqrMagnitude();
-		float checkForce = GetMaxSpeedSqrMagnitude();
+		float sqrSpeed = GetVelocitySqrMagnitude();
+		float maxSqrSpeed = GetMaxSpeedSqrMagnitude();
 		// True once speed reaches about 58% of max speed, since 3 * v^2 >= max^2 means v >= max /
 		// sqrt(3).
-		if(force * 3.0f >= checkForce){
+		if(sqrSpeed * 3.0f >= maxSqrSpeed){
 			return true;
 		}
 		return false;
@@ -478,12 +478,12 @@ public class Character : MonoBehaviour
 			// turning is never clamped, and speed gained from hits is not trimmed by a later
 			// slower input.
 			if(lastVelocity.sqrMagnitude < addVelocity.sqrMagnitude){
-				float force = addVelocity.sqrMagnitude;
-				float checkForce = GetMaxSpeedSqrMagnitude();
-				if(force >= checkForce){
-				 	SetVelocity(addVelocity.normalized * GetMaxSpeed());
+				float sqrSpeed = addVelocity.sqrMagnitude;
+				float maxSqrSpeed = GetMaxSpeedSqrMagnitude();
+				if(sqrSpeed >= maxSqrSpeed){
+					SetVelocity(addVelocity.normalized * GetMaxSpeed());
 				}else{
-				 	SetVelocity(addVelocity);
+					SetVelocity(addVelocity);
 				}
 			}else{
 				SetVelocity(addVelocity);
@@ -553,10 +553,8 @@ public class Character : MonoBehaviour
 			}else{
 				angle = transform.rotation.eulerAngles.z;
 			}
-			// DEATH_TIMER_MAX (60) is reused here as an angle: a tilt on x or z between 60 and 300
-			// degrees counts as fallen over. Changing the death timer would also change this
-			// threshold.
-			if(angle > DEATH_TIMER_MAX && angle < 300.0f){
+			// A tilt on x or z between REVERSE_ANGLE (60) and 300 degrees counts as fallen over.
+			if(angle > REVERSE_ANGLE && angle < 300.0f){
 				return false;
 			}
 		}
@@ -600,9 +598,9 @@ public class Character : MonoBehaviour
 	
 	public float GetMaxSpeed()
 	{
-		float force = GetSpeed();
+		float speed = GetSpeed();
 		// Max speed is 130% of base speed; e.g. speed 8 gives 10.4.
-		return force + force * 0.3f;
+		return speed + speed * 0.3f;
 	}
 	
 	public bool IsEnableGetItem()
@@ -619,11 +617,11 @@ public class Character : MonoBehaviour
 	{
 		// Stick magnitude is clamped to 0.1..0.8, so even a tiny input moves at 10% and full tilt
 		// gives 80%; the result is scaled by speed and size, e.g. 0.8 * 8 * 1.2 = 7.68.
-		if(magnitude < 0.1f){
-			magnitude = 0.1f;
+		if(magnitude < Def.CharacterMoveMagnitudeMin){
+			magnitude = Def.CharacterMoveMagnitudeMin;
 		}else{
-			if(magnitude > 0.8f){
-				magnitude = 0.8f;
+			if(magnitude > Def.CharacterMoveMagnitudeMax){
+				magnitude = Def.CharacterMoveMagnitudeMax;
 			}
 		}
 		float force = magnitude * GetSpeed() * _size;
@@ -689,12 +687,12 @@ public class Character : MonoBehaviour
 	
 	public virtual float GetSmashForceTarget(SmashType smashType, SmashGrade smashGrade, Character targetCharacter)
 	{
-		return (float)smashType.GetForce(smashGrade) * 1.0f;
+		return smashType.GetForce(smashGrade) * 1.0f;
 	}
 	
 	public virtual float GetSmashForceObstacle(SmashType smashType, SmashGrade smashGrade)
 	{
-		return (float)smashType.GetForce(smashGrade) * 1.0f;
+		return smashType.GetForce(smashGrade) * 1.0f;
 	}
 	
 	public virtual void AddSmashDamage(GameObject target, SmashType smashType, SmashGrade smashGrade)
@@ -773,7 +771,7 @@ public class Character : MonoBehaviour
 					case ItemBoxType.SpeedDrink:
 						// While a StrongDrink is active, ordinary drinks stay in the box.
 						if(_drinkType != DrinkType.StrongDrink){
-						UseDrink(type.GetDrinkType());
+							UseDrink(type.GetDrinkType());
 							isGet = true;
 						}
 						break;
@@ -861,7 +859,7 @@ public class Character : MonoBehaviour
 	
 	public virtual void UseDrink(DrinkType type)
 	{
-		UseDrink(type, 15.0f);
+		UseDrink(type, Def.DrinkDurationTime);
 	}
 	
 	public bool IsUseDrink()
@@ -908,7 +906,7 @@ public class Character : MonoBehaviour
 			// Mass is raised by 60% only on first use; picking up another capsule while grown only
 			// restarts the grow cycle.
 			if(type != _capsuleType){
-				SetMass(_mass * 1.6f);
+				SetMass(_mass * Def.CapsuleBigMulMass);
 				Gm.sound.PlaySE(SE.Big, transform.position);
 			}
 			_capsuleType = type;
@@ -942,8 +940,8 @@ public class Character : MonoBehaviour
 	{
 		float scale = transform.localScale.x;
 		float scaleBase = _size;
-		float add = 0.022f;
-		scaleMax = Mathf.Min(scaleMax, 3.0f);	// SetSize caps the scale at 3
+		float add = Def.CapsuleAddNum;
+		scaleMax = Mathf.Min(scaleMax, Def.SizeMax);	// SetSize caps the scale at 3
 		switch(_capsuleState){
 		case CapsuleState.Start:
 			if(scale < scaleMax){
@@ -982,7 +980,7 @@ public class Character : MonoBehaviour
 		if(IsUseCapsule()){
 			switch(_capsuleType){
 			case CapsuleType.Big:
-				CapsuleScaleUp(_size + 1.0f, 13.0f);
+				CapsuleScaleUp(_size + Def.CapsuleBigScaleMax, Def.CapsuleBigDurationTime);
 				break;
 			}
 		}
@@ -1312,10 +1310,10 @@ public class Character : MonoBehaviour
 	{
 		// Stats are percentages of base values: 100 gives speed 8, mass 40, size 1.2, friction
 		// 0.5.
-		_speed = 8.0f * speed * 0.01f;
-		_mass = 40.0f * mass * 0.01f;
-		_size = 1.2f * size * 0.01f;
-		_friction = 0.5f * friction * 0.01f;
+		_speed = Def.SpeedBase * speed * 0.01f;
+		_mass = Def.MassBase * mass * 0.01f;
+		_size = Def.SizeBase * size * 0.01f;
+		_friction = Def.FrictionBase * friction * 0.01f;
 		SetSize(_size);
 		SetMass(_mass);
 		InitLife(1);
@@ -1338,8 +1336,8 @@ public class Character : MonoBehaviour
 	
 	public void InitLife(int life)
 	{
-		// Only a life of exactly 1 is accepted; other values leave life unchanged.
-		if(life > 0 && life <= 1){
+		// Only a life from 1 to Def.LifeMax (1) is accepted; other values leave life unchanged.
+		if(life > 0 && life <= Def.LifeMax){
 			_life = life;
 			_lifeMax = life;
 		}
