@@ -193,7 +193,7 @@ public class GameController : MonoBehaviour {
 			
 			if (Input.GetMouseButtonDown(0)) {
 
-				Vector2 vec = Lib.MoucePositionToViewPortPoint(Input.mousePosition);
+				Vector2 vec = Lib.MousePositionToViewPortPoint(Input.mousePosition);
 				
 				// A drag only starts when the press lands within h of the top of the viewport,
 				// measured from the top edge.
@@ -228,7 +228,7 @@ public class GameController : MonoBehaviour {
 			Vector2 nowVec = Input.mousePosition;
 			// The drag delta is converted to viewport units so that the scroll speed does not
 			// depend on screen resolution.
-			Vector2 vec = Lib.MoucePositionToViewPortPoint(nowVec - _scrollPosition);
+			Vector2 vec = Lib.MousePositionToViewPortPoint(nowVec - _scrollPosition);
 			
 			_scrollPosition = Input.mousePosition;
 			_scrollAddX = vec.x;
@@ -288,7 +288,7 @@ public class GameController : MonoBehaviour {
 		// (deltaTime is 0). It clears after 2 seconds of play.
 		_statusMessageTimer += Time.deltaTime;
 
-		if (_statusMessageTimer >= 2f) {
+		if (_statusMessageTimer >= Def.StatusMessageShowTime) {
 			InitStatusMessage();
 		}
 	}
@@ -425,10 +425,10 @@ public class GameController : MonoBehaviour {
 
 	// create ground
 	protected void CreateGround(string[] line) {
-		GroundType type = (GroundType)int.Parse(line[1]);
-		float x = float.Parse(line[2], CultureInfo.InvariantCulture);
-		float y = float.Parse(line[3], CultureInfo.InvariantCulture);
-		float z = float.Parse(line[4], CultureInfo.InvariantCulture);
+		GroundType type = (GroundType)int.Parse(line[(int)GroundDataLayout.Type]);
+		float x = float.Parse(line[(int)GroundDataLayout.X], CultureInfo.InvariantCulture);
+		float y = float.Parse(line[(int)GroundDataLayout.Y], CultureInfo.InvariantCulture);
+		float z = float.Parse(line[(int)GroundDataLayout.Z], CultureInfo.InvariantCulture);
 
 		GameObject obj = _generator.InstantiateGround(type, new Vector3(x, y, z));
 		if (obj) obj.transform.parent = _stageTransform;
@@ -436,16 +436,16 @@ public class GameController : MonoBehaviour {
 
 	// create maincamera
 	protected void CreateMainCamera(string[] line) {
-		float px = float.Parse(line[1], CultureInfo.InvariantCulture);
-		float py = float.Parse(line[2], CultureInfo.InvariantCulture);
-		float pz = float.Parse(line[3], CultureInfo.InvariantCulture);
-		float rx = float.Parse(line[4], CultureInfo.InvariantCulture);
-		float ry = float.Parse(line[5], CultureInfo.InvariantCulture);
-		float rz = float.Parse(line[6], CultureInfo.InvariantCulture);
+		float px = float.Parse(line[(int)MainCameraDataLayout.X], CultureInfo.InvariantCulture);
+		float py = float.Parse(line[(int)MainCameraDataLayout.Y], CultureInfo.InvariantCulture);
+		float pz = float.Parse(line[(int)MainCameraDataLayout.Z], CultureInfo.InvariantCulture);
+		float rx = float.Parse(line[(int)MainCameraDataLayout.AngleX], CultureInfo.InvariantCulture);
+		float ry = float.Parse(line[(int)MainCameraDataLayout.AngleY], CultureInfo.InvariantCulture);
+		float rz = float.Parse(line[(int)MainCameraDataLayout.AngleZ], CultureInfo.InvariantCulture);
 
 		// Field 7 is the weather id. Setting the weather also spawns the matching particle object
 		// under the stage.
-		WeatherType weatherType = (WeatherType)int.Parse(line[7]);
+		WeatherType weatherType = (WeatherType)int.Parse(line[(int)MainCameraDataLayout.WeatherType]);
 
 		_mainCamera.SetPosition(new Vector3(px, py, pz));
 		_mainCamera.SetRotation(new Vector3(rx, ry, rz));
@@ -456,17 +456,17 @@ public class GameController : MonoBehaviour {
 	// create obstacle
 	protected void CreateObstacle(string[] line) {
 
-		float x = float.Parse(line[1], CultureInfo.InvariantCulture);
-		float y = float.Parse(line[2], CultureInfo.InvariantCulture);
-		float z = float.Parse(line[3], CultureInfo.InvariantCulture);
+		float x = float.Parse(line[(int)ObstacleDataLayout.X], CultureInfo.InvariantCulture);
+		float y = float.Parse(line[(int)ObstacleDataLayout.Y], CultureInfo.InvariantCulture);
+		float z = float.Parse(line[(int)ObstacleDataLayout.Z], CultureInfo.InvariantCulture);
 		// Layout fields: 1-3 position, 4 respawn flag, 5 type count, then that many type ids from
 		// index 6. These use direct parsing, so a short or malformed line throws.
-		bool isRespawn = bool.Parse(line[4]);
-		int num = int.Parse(line[5]);
+		bool isRespawn = bool.Parse(line[(int)ObstacleDataLayout.Respawn]);
+		int num = int.Parse(line[(int)ObstacleDataLayout.Num]);
 		ObstacleType[] types = new ObstacleType[num];
 		
 		for (int i = 0; i < num; i++) {
-			int ofs = 6 + i;
+			int ofs = (int)ObstacleDataLayout.Type1 + i;
 			types[i] = (ObstacleType)int.Parse(line[ofs]);
 		}
 		
@@ -504,15 +504,15 @@ public class GameController : MonoBehaviour {
 
 		// Item box fields use the same layout as obstacles. Missing fields here read as 0 or false
 		// instead of throwing.
-		float x = GetStageLayoutFloat(line, 1);
-		float y = GetStageLayoutFloat(line, 2);
-		float z = GetStageLayoutFloat(line, 3);
-		bool isRespawn = GetStageLayoutBool(line, 4);
-		int num = GetStageLayoutInt(line, 5);
+		float x = GetStageLayoutFloat(line, (int)ItemDataLayout.X);
+		float y = GetStageLayoutFloat(line, (int)ItemDataLayout.Y);
+		float z = GetStageLayoutFloat(line, (int)ItemDataLayout.Z);
+		bool isRespawn = GetStageLayoutBool(line, (int)ItemDataLayout.Respawn);
+		int num = GetStageLayoutInt(line, (int)ItemDataLayout.Num);
 		ItemBoxType[] types = new ItemBoxType[num];
 		
 		for (int i = 0; i < num; i++) {
-			int ofs = 6 + i;
+			int ofs = (int)ItemDataLayout.Type1 + i;
 			types[i] = (ItemBoxType)GetStageLayoutInt(line, ofs);
 		}
 		
@@ -548,13 +548,13 @@ public class GameController : MonoBehaviour {
 	protected void CreateBackGround(string[] line) {
 		// The type at index 1 is parsed directly and must be present. Missing position or scale
 		// fields read as 0.
-		BackGroundType type = (BackGroundType)int.Parse(line[1]);
-		float x = GetStageLayoutFloat(line, 2);
-		float y = GetStageLayoutFloat(line, 3);
-		float z = GetStageLayoutFloat(line, 4);
-		float sx = GetStageLayoutFloat(line, 5);
-		float sy = GetStageLayoutFloat(line, 6);
-		float sz = GetStageLayoutFloat(line, 7);
+		BackGroundType type = (BackGroundType)int.Parse(line[(int)BackGroundDataLayout.Type]);
+		float x = GetStageLayoutFloat(line, (int)BackGroundDataLayout.X);
+		float y = GetStageLayoutFloat(line, (int)BackGroundDataLayout.Y);
+		float z = GetStageLayoutFloat(line, (int)BackGroundDataLayout.Z);
+		float sx = GetStageLayoutFloat(line, (int)BackGroundDataLayout.ScaleX);
+		float sy = GetStageLayoutFloat(line, (int)BackGroundDataLayout.ScaleY);
+		float sz = GetStageLayoutFloat(line, (int)BackGroundDataLayout.ScaleZ);
 		
 		GameObject obj = _generator.InstantiateBackGround(type, new Vector3(x, y, z));
 		
@@ -1107,7 +1107,7 @@ public class GameController : MonoBehaviour {
 
 	public Vector2 ScaleUpAnimation(float pw, float ph) {
 
-		return ScaleUpAnimation(pw, ph, 60, 0.2f);
+		return ScaleUpAnimation(pw, ph, Def.ScaleAnimationDefaultCount, Def.ScaleAnimationDefaultScale);
 	}
 
 	// space padding to left
@@ -1116,7 +1116,7 @@ public class GameController : MonoBehaviour {
 		if (digit > 0) {
 			// Pads on the left up to digit characters. For example, "7" with digit 3 gives "  7".
 			// Longer strings are returned unchanged.
-			for(;s.Length < digit;) s = " " + s;
+			while (s.Length < digit) s = " " + s;
 		}
 
 		return s;
@@ -1125,16 +1125,15 @@ public class GameController : MonoBehaviour {
 	public void DrawPytal() {
 		
 		// Petal sprite frame: it advances every 20 counts and cycles through 3 frames.
-		int animation = (_animationCount / 20) % 3;
+		int animation = (_animationCount / 20) % Def.PytalAnimationMax;
 		
-		float alpha = 0.5f;
+		float alpha = Def.AlphaMax;
 		int frame = 90;
 		
 		// Alpha stays at 0.5 up to count 90, then falls linearly to 0 at count 180, and goes
 		// negative after that.
 		if (_animationCount >= frame) {
-			int animation2 = (_animationCount - frame);
-			alpha -= 0.5f / (180 - frame) * animation2;
+			alpha -= Def.AlphaMax / (Def.PytalAnimationCountMax - frame) * (_animationCount - frame);
 		}
 		
 		for (int i = 1; i <= 20; i++) {
@@ -1144,64 +1143,64 @@ public class GameController : MonoBehaviour {
 			
 			switch(i) {
 			case 1:
-				x = 0.0333f; y = 0.1f;   w = 0.0667f; h = 0.1f;   type = PytalType.Red;
+				x = 0.0333f; y = 0.1f;   w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Red;
 				break;
 			case 2:
-				x = 0.3f;    y = 0.15f;  w = 0.0667f; h = 0.1f;   type = PytalType.Red;
+				x = 0.3f;    y = 0.15f;  w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Red;
 				break;
 			case 3:
-				x = 0.6883f; y = -0.25f; w = 0.0667f; h = 0.1f;   type = PytalType.Red;
+				x = 0.6883f; y = -0.25f; w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Red;
 				break;
 			case 4:
-				x = 0f;      y = -0.5f;  w = 0.0667f; h = 0.1f;   type = PytalType.Yellow;
+				x = 0f;      y = -0.5f;  w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Yellow;
 				break;
 			case 5:
-				x = 0.5883f; y = 0f;     w = 0.0667f; h = 0.1f;   type = PytalType.Yellow;
+				x = 0.5883f; y = 0f;     w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Yellow;
 				break;
 			case 6:
-				x = 0.9333f; y = 0.1f;   w = 0.0667f; h = 0.1f;   type = PytalType.Yellow;
+				x = 0.9333f; y = 0.1f;   w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Yellow;
 				break;
 			case 7:
-				x = 0.3667f; y = -0.1f;  w = 0.0667f; h = 0.1f;   type = PytalType.Green;
+				x = 0.3667f; y = -0.1f;  w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Green;
 				break;
 			case 8:
-				x = 0.7333f; y = -0.05f; w = 0.0667f; h = 0.1f;   type = PytalType.Green;
+				x = 0.7333f; y = -0.05f; w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Green;
 				break;
 			case 9:
-				x = 0.8f;    y = -0.55f; w = 0.0667f; h = 0.1f;   type = PytalType.Green;
+				x = 0.8f;    y = -0.55f; w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Green;
 				break;
 			case 10:
-				x = 0.6167f; y = -0.45f; w = 0.0667f; h = 0.1f;   type = PytalType.Blue;
+				x = 0.6167f; y = -0.45f; w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Blue;
 				break;
 			case 11:
-				x = 0.15f;   y = -0.05f; w = 0.0667f; h = 0.1f;   type = PytalType.Blue;
+				x = 0.15f;   y = -0.05f; w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Blue;
 				break;
 			case 12:
-				x = 0.2833f; y = -0.5f;  w = 0.0667f; h = 0.1f;   type = PytalType.Blue;
+				x = 0.2833f; y = -0.5f;  w = UI.PytalSmallPW;  h = UI.PytalSmallPH;  type = PytalType.Blue;
 				break;
 			case 13:
-				x = 0.9f;    y = -0.1f;  w = 0.0834f; h = 0.125f; type = PytalType.Red;
+				x = 0.9f;    y = -0.1f;  w = UI.PytalMiddlePW; h = UI.PytalMiddlePH; type = PytalType.Red;
 				break;
 			case 14:
-				x = 0.2333f; y = -0.2f;  w = 0.0834f; h = 0.125f; type = PytalType.Yellow;
+				x = 0.2333f; y = -0.2f;  w = UI.PytalMiddlePW; h = UI.PytalMiddlePH; type = PytalType.Yellow;
 				break;
 			case 15:
-				x = 0.55f;   y = -0.2f;  w = 0.0834f; h = 0.125f; type = PytalType.Green;
+				x = 0.55f;   y = -0.2f;  w = UI.PytalMiddlePW; h = UI.PytalMiddlePH; type = PytalType.Green;
 				break;
 			case 16:
-				x = 0.0667f; y = -0.25f; w = 0.0834f; h = 0.125f; type = PytalType.Blue;
+				x = 0.0667f; y = -0.25f; w = UI.PytalMiddlePW; h = UI.PytalMiddlePH; type = PytalType.Blue;
 				break;
 			case 17:
-				x = 0.4667f; y = -0.35f; w = 0.1f;    h = 0.15f;  type = PytalType.Red;
+				x = 0.4667f; y = -0.35f; w = UI.PytalBigPW;    h = UI.PytalBigPH;    type = PytalType.Red;
 				break;
 			case 18:
-				x = 0.4f;    y = -0.55f; w = 0.1f;    h = 0.15f;  type = PytalType.Yellow;
+				x = 0.4f;    y = -0.55f; w = UI.PytalBigPW;    h = UI.PytalBigPH;    type = PytalType.Yellow;
 				break;
 			case 19:
-				x = 0.1833f; y = -0.4f;  w = 0.1f;    h = 0.15f;  type = PytalType.Green;
+				x = 0.1833f; y = -0.4f;  w = UI.PytalBigPW;    h = UI.PytalBigPH;    type = PytalType.Green;
 				break;
 			case 20:
-				x = 0.8333f; y = -0.35f; w = 0.1f;    h = 0.15f;  type = PytalType.Blue;
+				x = 0.8333f; y = -0.35f; w = UI.PytalBigPW;    h = UI.PytalBigPH;    type = PytalType.Blue;
 				break;
 			default:
 				return;

@@ -58,7 +58,7 @@ public class Lib : MonoBehaviour
     /// <summary>
     /// マウスの座標をビューポートポイントに変換
     /// </summary>
-    public static Vector3 MoucePositionToViewPortPoint(Vector2 mousePosition)
+    public static Vector3 MousePositionToViewPortPoint(Vector2 mousePosition)
     {
         // Z is the near clip distance; the viewport X and Y don't depend on it.
         Vector3 mouse = new Vector3(mousePosition.x, mousePosition.y, Camera.main.nearClipPlane);

@@ -113,8 +113,8 @@ public class PlayerController : MonoBehaviour {
 	// マウストラック
 	private void SetForceToMouseTracker(Vector2 mouseStartPosition, Vector2 mouseEndPosition) {
 		// ポイント取る,2-dで指定に距離を
-		Vector2 p1 = Lib.MoucePositionToViewPortPoint(mouseStartPosition);
-		Vector2 p2 = Lib.MoucePositionToViewPortPoint(mouseEndPosition);
+		Vector2 p1 = Lib.MousePositionToViewPortPoint(mouseStartPosition);
+		Vector2 p2 = Lib.MousePositionToViewPortPoint(mouseEndPosition);
 		// Distance is in viewport units, so a flick across half the screen is about 0.5 regardless
 		// of resolution.
 		if( (p2 - p1).magnitude > MOVE_MAGNITUDE_MIN) {
