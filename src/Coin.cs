@@ -149,13 +149,13 @@ public class Coin : MonoBehaviour
 	{
 		CoinType type = CoinType.Yellow;
 		// r in [0,100): 0–39 can go red, 40–79 can go blue, and 80–99 are always yellow.
-		int r = Random.Range(0, 100);
+		int r = Random.Range(0, SnsDef.CoinRange);
 		if(r >= SnsDef.RedCoinRangeMin && r <= SnsDef.RedCoinRangeMax)
 		{
 			int powerupNum = Gm.sns.GetInventoryItemNum(InventoryItemType.PowerupCoinRed);
 			// Each red power-up adds 8 of the 40 values; with 2 owned, r 0–15 gives red (16%), and
 			// 5 or more covers the whole band.
-			if(r < (int)(powerupNum * 8))			// ×８倍計算
+			if(r < powerupNum * 8)			// ×８倍計算
 			{
 				type = CoinType.Red;
 			}
@@ -164,7 +164,7 @@ public class Coin : MonoBehaviour
 		{
 			int powerupNum = Gm.sns.GetInventoryItemNum(InventoryItemType.PowerupCoinBlue);
 			// The blue band is shifted to start at 0 so it uses the same ×8 rule as red.
-			if((r-40) < (int)(powerupNum * 8))		// ×８倍計算
+			if((r - SnsDef.BlueCoinRangeMin) < powerupNum * 8)		// ×８倍計算
 			{
 				type = CoinType.Blue;
 			}

@@ -56,7 +56,7 @@ public static class Def
 	public static Color ColorDefault = new Color( 0.5f, 0.5f, 0.5f, 0.5f );
 
 	public const float DrinkDurationTime = 15.0f;
-	public const float PoisionDurationTime = 10.0f;
+	public const float PoisonDurationTime = 10.0f;
 	
 	public const float CapsuleAddNum = 0.022f;
 	public const float CapsuleBigScaleMax = 1.0f;

@@ -111,19 +111,19 @@ public class EnemyTable : MonoBehaviour {
 
         if (1 <= table_no && table_no <= RecordMax)
         {
-            int tableNo = table_no - 1;
+            int array_no = table_no - 1;
             // Probabilities are out of 10000; with 3000 and 7000, rolls 0 to 2999 pick the first
             // entry and 3000 to 9999 the second.
-            int rand = UnityEngine.Random.Range(0, 10000);
-            int MaxData = _enemyDataNum[tableNo];
+            int rand = UnityEngine.Random.Range(0, SnsDef.ProbabilityMax);
+            int dataNum = _enemyDataNum[array_no];
             int prob = 0;
 
-            for (int k = 0; k < MaxData; ++k)
+            for (int k = 0; k < dataNum; ++k)
             {
-                prob += _enemyData[tableNo, k].probability;
+                prob += _enemyData[array_no, k].probability;
                 if (rand < prob)
                 {
-                    return _enemyData[tableNo, k];
+                    return _enemyData[array_no, k];
                 }
             }
         }

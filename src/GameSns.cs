@@ -425,7 +425,7 @@ public class GameSns : GameController {
 			prob += _treasureTable.GetTreasureItemProbability(treasureNo, i);
 			if (rand < prob) {
 				InventoryItemType type = _treasureTable.GetTreasureItemType(treasureNo, i);
-				int num = Mathf.Min(GetInventoryItemNum(type) + _treasureTable.GetTreasuteItemQuantity(treasureNo, i), type.GetQuantityMax());
+				int num = Mathf.Min(GetInventoryItemNum(type) + _treasureTable.GetTreasureItemQuantity(treasureNo, i), type.GetQuantityMax());
 				PlayerPrefs.SetInt(SaveKeyInventory + type.ToString(), num);
 				return;
 			}

@@ -18,15 +18,15 @@ public class Ground : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if( Gm.ctrl.GetGameMode() == GameMode.Result ) {
-			// Crumbling runs only in Result mode state 2, timed by the controller's timer.
-			if( Gm.ctrl.GetGameModeState() == 2 ) {
+			// Crumbling runs only in Result mode state TimeOver, timed by the controller's timer.
+			if( Gm.ctrl.GetGameModeState() == (int)ResultState.TimeOver ) {
 				float timer = Gm.ctrl.GetTimer();
 				// Still for the first second, sinks at 1.5 units per second until 10, then is
 				// removed.
-				if( timer >= 10.0f ) {
+				if( timer >= SnsDef.ResultGroundSinkEndTime ) {
 					//もう崩れる必要がなくなったので消す
 					Destroy( this.gameObject );
-				} else if( timer >= 1.0f ) {
+				} else if( timer >= SnsDef.ResultGroundSinkStartTime ) {
 					float distance = 0.0f;
 					// The sound plays once, at the start of the fall.
 					if( !_isPlaySE ) {

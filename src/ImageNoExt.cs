@@ -104,15 +104,15 @@ public static class ImageNoExt
             case  ImageNo.IconC11:case ImageNo.IconC12:case ImageNo.IconC13:case ImageNo.IconC14:case ImageNo.IconC15:
             // The numbered name comes from the enum's numeric value, not from the digits in the
             // member name. Subtracting 60 and adding 11 means value 60 gives 11, formatted as
-            // "icon_t011". Inserting, removing or reordering enum members before or inside this
-            // range shifts every name produced here.
+            // "icon_t011". Inserting, removing or reordering enum members inside this range shifts
+            // every name produced here.
             case  ImageNo.IconC16:case ImageNo.IconC17:case ImageNo.IconC18:case ImageNo.IconC19:case ImageNo.IconC20:
             case  ImageNo.IconC21:case ImageNo.IconC22:case ImageNo.IconC23:case ImageNo.IconC24:case ImageNo.IconC25:
             case  ImageNo.IconC26:case ImageNo.IconC27:case ImageNo.IconC28:case ImageNo.IconC29:case ImageNo.IconC30:
             case  ImageNo.IconC49:case ImageNo.IconC50:case ImageNo.IconC51:case ImageNo.IconC52:case ImageNo.IconC53:
             case  ImageNo.IconC54:case ImageNo.IconC55:case ImageNo.IconC56:case ImageNo.IconC57:case ImageNo.IconC58:
                 //アイコンオフセット : 60
-                return "icon_t" + string.Format( "{0,0:D3}", ( (int)no - 60 + 11 ) );
+                return "icon_t" + string.Format( "{0,0:D3}", ( (int)no - (int)ImageNo.IconC11 + 11 ) );
 
             //味方キャラ画像
             case  ImageNo.VSPlayerC1:case ImageNo.VSPlayerC2:case ImageNo.VSPlayerC3:case ImageNo.VSPlayerC4:case ImageNo.VSPlayerC5:case ImageNo.VSPlayerC6:
@@ -121,7 +121,7 @@ public static class ImageNoExt
             // to VSPlayerC10 staying where they are.
             case  ImageNo.VSPlayerC7:case ImageNo.VSPlayerC8:case ImageNo.VSPlayerC9:case ImageNo.VSPlayerC10:
                 //画像名オフセット : 108
-                return "vs-b-t" + string.Format( "{0,0:D3}", ( (int)no - 108 + 1 ) );
+                return "vs-b-t" + string.Format( "{0,0:D3}", ( (int)no - (int)ImageNo.VSPlayerC1 + 1 ) );
 
             // VSPlayerC71 returns a fixed name instead of using the offset formula. Its name does
             // not depend on its enum value.
@@ -139,7 +139,7 @@ public static class ImageNoExt
             case  ImageNo.VSBossC53:case ImageNo.VSBossC54:case ImageNo.VSBossC55:case ImageNo.VSBossC56:case ImageNo.VSBossC57:
             case  ImageNo.VSBossC58:
                 //画像名オフセット : 119
-                return "vs-r-t" + string.Format( "{0,0:D3}", ( (int)no - 119 + 11 ) );
+                return "vs-r-t" + string.Format( "{0,0:D3}", ( (int)no - (int)ImageNo.VSBossC11 + 11 ) );
 
             // Japanese enemy-name text uses offset 167 with a base of 11 and no zero padding. Enum
             // value 167 gives "txt_jp_enemy_11". The int is added to the string directly, so there
@@ -152,7 +152,7 @@ public static class ImageNoExt
             case  ImageNo.TxtJp_EnemyNameC53:case ImageNo.TxtJp_EnemyNameC54:case ImageNo.TxtJp_EnemyNameC55:case ImageNo.TxtJp_EnemyNameC56:case ImageNo.TxtJp_EnemyNameC57:
             case  ImageNo.TxtJp_EnemyNameC58:
                 //画像名オフセット : 167
-                return "txt_jp_enemy_" + ( (int)no - 167 + 11 );
+                return "txt_jp_enemy_" + ( (int)no - (int)ImageNo.TxtJp_EnemyNameC11 + 11 );
 
             // English enemy-name text uses offset 215 with a base of 11 and no padding. Enum value
             // 215 gives "txt_en_enemy_11". Because the Jp and En series use separate offsets, the
@@ -165,7 +165,7 @@ public static class ImageNoExt
             case  ImageNo.TxtEn_EnemyNameC53:case ImageNo.TxtEn_EnemyNameC54:case ImageNo.TxtEn_EnemyNameC55:case ImageNo.TxtEn_EnemyNameC56:case ImageNo.TxtEn_EnemyNameC57:
             case  ImageNo.TxtEn_EnemyNameC58:
                 //画像名オフセット : 215
-                return "txt_en_enemy_" + ( (int)no - 215 + 11 );
+                return "txt_en_enemy_" + ( (int)no - (int)ImageNo.TxtEn_EnemyNameC11 + 11 );
 
             // The digit images map one to one. Only 1 to 7 are listed, so any other Number value
             // returns null.

@@ -367,17 +367,17 @@ public static class InventoryItemTypeExt
     {
         switch (type)
         {
-            case InventoryItemType.CharacterPenguin: return (1); 
-            case InventoryItemType.CharacterSeal: return (2); 
-            case InventoryItemType.CharacterTurtle: return (3); 
-            case InventoryItemType.CharacterEskimo: return (4); 
-            case InventoryItemType.CharacterPirate: return (5);
-            case InventoryItemType.CharacterWolf: return (6);
-            case InventoryItemType.CharacterMammoth: return (7);
-            case InventoryItemType.CharacterGhost: return (8);
-            case InventoryItemType.CharacterZombie: return (9);
-            case InventoryItemType.CharacterWhiteBear: return (10);
-            case InventoryItemType.CharacterDaemonBear: return (71);
+            case InventoryItemType.CharacterPenguin: return ((int)CharacterId.Penguin); 
+            case InventoryItemType.CharacterSeal: return ((int)CharacterId.Seal); 
+            case InventoryItemType.CharacterTurtle: return ((int)CharacterId.Turtle); 
+            case InventoryItemType.CharacterEskimo: return ((int)CharacterId.Eskimo); 
+            case InventoryItemType.CharacterPirate: return ((int)CharacterId.Pirate);
+            case InventoryItemType.CharacterWolf: return ((int)CharacterId.Wolf);
+            case InventoryItemType.CharacterMammoth: return ((int)CharacterId.Mammoth);
+            case InventoryItemType.CharacterGhost: return ((int)CharacterId.Ghost);
+            case InventoryItemType.CharacterZombie: return ((int)CharacterId.Zombie);
+            case InventoryItemType.CharacterWhiteBear: return ((int)CharacterId.WhiteBear);
+            case InventoryItemType.CharacterDaemonBear: return ((int)CharacterId.DaemonBear);
         }
         return (0);
     }

@@ -157,12 +157,12 @@ public class ItemBox : MonoBehaviour
 			if ( mat )
 			{
 				//モデルのボディ検索
-				Transform model = type.GetModelType().GetBody(_model);
+				Transform body = type.GetModelType().GetBody(_model);
 
-				if (model)
+				if (body)
 				{
 					//ボディにマテリアル反映
-					model.renderer.material = mat;
+					body.renderer.material = mat;
 				}
 			}
 		}

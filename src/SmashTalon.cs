@@ -150,8 +150,8 @@ public class SmashTalon : Smash
 			character.SetLastContactCharacter(_character, GetSmashType());
 			character.SetStiff(GetSmashType(), GetSmashStiffTime());
 			character.PlayAnimation(AnimationNo.Damage); // ダメージモーション.
-			// The slow lasts GetSmashTime(10) seconds.
-			character.UseDrink(DrinkType.SpeedPoison, GetSmashTime(10.0f)); // 攻撃時を受けた時は動くのが遅くなる.
+			// The slow lasts GetSmashTime(Def.PoisonDurationTime) seconds.
+			character.UseDrink(DrinkType.SpeedPoison, GetSmashTime(Def.PoisonDurationTime)); // 攻撃時を受けた時は動くのが遅くなる.
 			AddSmashDamage(target);
 		}
 	}

@@ -41,7 +41,7 @@ public class TreasureTable : MonoBehaviour {
 	/// </summary>
 	public void SetRecord( int record_ofs, string[] line ) {
 
-		int n = 0;
+		int n = (int)TreasureTableLayout.TreasureNo;
 		int tempInt;
 
 		//TableNoを変換し、エレメントにセット
@@ -103,30 +103,30 @@ public class TreasureTable : MonoBehaviour {
 	public int GetTreasureNum( int treasure_no ) {
 		// treasure_no is a 1-based position; 3 reads the third valid row.
 		if( treasure_no > 0 && treasure_no <= _recordNum ) {
-			int ifs = treasure_no - 1;
-			return _treasureItemNum[ifs];
+			int record_ofs = treasure_no - 1;
+			return _treasureItemNum[record_ofs];
 		}
 		return 0;
 	}
 
 	public InventoryItemType GetTreasureItemType( int treasure_no, int treasure_id ) {
 		if( treasure_no > 0 && treasure_no <= _recordNum ) {
-			int ifs = treasure_no - 1;
+			int record_ofs = treasure_no - 1;
 			int treasureItemNum = GetTreasureNum( treasure_no );
 			// treasure_id is 1-based within the record, up to its item count.
 			if( treasure_id > 0 && treasure_id <= treasureItemNum ) {
-				return _treasureItemType[ifs,treasure_id-1];
+				return _treasureItemType[record_ofs,treasure_id-1];
 			}
 		}
 		return InventoryItemType.None;
 	}
 
-	public int GetTreasuteItemQuantity( int treasure_no, int treasure_id ) {
+	public int GetTreasureItemQuantity( int treasure_no, int treasure_id ) {
 		if( treasure_no > 0 && treasure_no <= _recordNum ) {
-			int ifs = treasure_no - 1;
+			int record_ofs = treasure_no - 1;
 			int treasureItemNum = GetTreasureNum( treasure_no );
 			if( treasure_id > 0 && treasure_id <= treasureItemNum ) {
-				return _treasureItemQuantity[ifs,treasure_id-1];
+				return _treasureItemQuantity[record_ofs,treasure_id-1];
 			}
 		}
 		return 0;
@@ -134,10 +134,10 @@ public class TreasureTable : MonoBehaviour {
 
 	public int GetTreasureItemProbability( int treasure_no, int treasure_id ) {
 		if( treasure_no > 0 && treasure_no <= _recordNum ) {
-			int ifs = treasure_no - 1;
+			int record_ofs = treasure_no - 1;
 			int treasureItemNum = GetTreasureNum( treasure_no );
 			if( treasure_id > 0 && treasure_id <= treasureItemNum ) {
-				return _treasureItemProbability[ifs,treasure_id-1];
+				return _treasureItemProbability[record_ofs,treasure_id-1];
 			}
 		}
 		return 0;

@@ -114,7 +114,7 @@ public class DataTests
 		Assert.Equal(0, table.GetTreasureNum(3));
 		Assert.Equal(InventoryItemType.None, table.GetTreasureItemType(1, 4));
 		Assert.Equal(InventoryItemType.None, table.GetTreasureItemType(1, 0));
-		Assert.Equal(0, table.GetTreasuteItemQuantity(3, 1));
+		Assert.Equal(0, table.GetTreasureItemQuantity(3, 1));
 		Assert.Equal(0, table.GetTreasureItemProbability(0, 1));
 	}
 
@@ -128,7 +128,7 @@ public class DataTests
 			int sum = 0;
 			for (int id = 1; id <= table.GetTreasureNum(no); id++) {
 				Assert.NotEqual(InventoryItemType.None, table.GetTreasureItemType(no, id));
-				Assert.True(table.GetTreasuteItemQuantity(no, id) > 0);
+				Assert.True(table.GetTreasureItemQuantity(no, id) > 0);
 				sum += table.GetTreasureItemProbability(no, id);
 			}
 			Assert.Equal(SnsDef.ProbabilityMax, sum);
