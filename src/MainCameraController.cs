@@ -67,17 +67,17 @@ public class MainCameraController : MonoBehaviour {
 	{
 		MotionBlur motionBlur = gameObject.GetComponent<MotionBlur>();
 		// Missing blur component makes these calls do nothing.
-		if( (bool)motionBlur ) {
+		if( motionBlur ) {
 			if( !motionBlur.enabled ) {
 				motionBlur.enabled = true;
 			}
-			motionBlur.blurAmount = 0.8f;
+			motionBlur.blurAmount = Def.MotionBlurAmountDefault;
 		}
 	}
 	public void DisableMotionBlur()
 	{
 		MotionBlur motionBlur = gameObject.GetComponent<MotionBlur>();
-		if( (bool)motionBlur ) {
+		if( motionBlur ) {
 			if( motionBlur.enabled ) {
 				motionBlur.enabled = false;
 			}
@@ -86,7 +86,7 @@ public class MainCameraController : MonoBehaviour {
 	public void SetMotionBlurAmount(float amount)
 	{
 		MotionBlur motionBlur = gameObject.GetComponent<MotionBlur>();
-		if( (bool)motionBlur ) {
+		if( motionBlur ) {
 			motionBlur.blurAmount = amount;
 		}
 	}
@@ -96,7 +96,7 @@ public class MainCameraController : MonoBehaviour {
 	public void EnableLensFlares()
 	{
 		BloomAndLensFlares lensFlares = gameObject.GetComponent<BloomAndLensFlares>();
-		if( (bool)lensFlares ) {
+		if( lensFlares ) {
 			if( !lensFlares.enabled ) {
 				lensFlares.enabled = true;
 			}
@@ -105,7 +105,7 @@ public class MainCameraController : MonoBehaviour {
 	public void DisableLensFlares()
 	{
 		BloomAndLensFlares lensFlares = gameObject.GetComponent<BloomAndLensFlares>();
-		if( (bool)lensFlares ) {
+		if( lensFlares ) {
 			if( lensFlares.enabled ) {
 				lensFlares.enabled = false;
 			}
@@ -335,12 +335,12 @@ public class MainCameraController : MonoBehaviour {
 	}
 
 	// ================================================
-	public void SetCameraPoint( Vector3 point, Vector3 distance, float r, float f ) {
+	public void SetCameraPoint( Vector3 point, Vector3 distance, float r, float angle ) {
 		Vector3 to = point;
-		// f is the orbit angle in radians; r=5 and f=0 put the camera 5 units along +z from point
-		// plus distance.
+		// angle is the orbit angle in radians; r=5 and angle 0 put the camera 5 units along +z
+		// from point plus distance.
 		to += new Vector3(
-			distance.x+r*Mathf.Sin(f), distance.y, distance.z+r*Mathf.Cos(f)
+			distance.x+r*Mathf.Sin(angle), distance.y, distance.z+r*Mathf.Cos(angle)
 		);
 		this.SetPosition(to);
 		this.transform.LookAt(point);

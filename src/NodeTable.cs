@@ -40,24 +40,24 @@ public class NodeTable : MonoBehaviour
 	/// </summary>
 	public void SetTableRecord(int record_ofs, string[] line)
 	{
-		int x = 0;
+		int x = (int)NodeTableLayout.GroundType;
 		int num;
 		// Parse failures leave num at 0 rather than stopping, so bad cells become 0.
 		int.TryParse(line[x], out num);
 		_groundType[record_ofs] = (GroundType)num;
-		x = 1; int.TryParse(line[x], out num);	_nodeID[record_ofs] = num;
+		x = (int)NodeTableLayout.NodeID; int.TryParse(line[x], out num);	_nodeID[record_ofs] = num;
 		_position[record_ofs] = Vector3.zero;
-		x = 2; float fnum; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].x = fnum;
-		x = 3; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].y = fnum;
-		x = 4; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].z = fnum;
-		x = 5;
+		x = (int)NodeTableLayout.X; float fnum; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].x = fnum;
+		x = (int)NodeTableLayout.Y; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].y = fnum;
+		x = (int)NodeTableLayout.Z; float.TryParse(line[x], NumberStyles.Float, CultureInfo.InvariantCulture, out fnum);	_position[record_ofs].z = fnum;
+		x = (int)NodeTableLayout.GraphNum;
 		int.TryParse(line[x], out num);
 		_graphNum[record_ofs] = num;
 		// The link count comes from the row itself; the row must have that many columns after
 		// column 5.
 		for(int i = 0; i < _graphNum[record_ofs]; i++)
 		{
-			x = 6 + i;
+			x = (int)NodeTableLayout.GraphNodeID + i;
 			int.TryParse(line[x], out num);
 			_graphNodeID[record_ofs,i] = num;
 		}

@@ -119,15 +119,15 @@ public class PlayerController : MonoBehaviour {
 		// of resolution.
 		if( (p2 - p1).magnitude > MOVE_MAGNITUDE_MIN) {
 			// 何秒以上は Max値 0.8f MAX で Input
-			float t = (float)Lib.ToHalfAdjust((p2 - p1).magnitude, 1);
-			if( t < 0.3f ) {
-				t = 0.3f;
-			} else if( t > 0.8f ) {
-				t = 0.8f;
+			float magnitude = (float)Lib.ToHalfAdjust((p2 - p1).magnitude, 1);
+			if( magnitude < Def.PlayerMoveMagnitudeMin ) {
+				magnitude = Def.PlayerMoveMagnitudeMin;
+			} else if( magnitude > Def.PlayerMoveMagnitudeMax ) {
+				magnitude = Def.PlayerMoveMagnitudeMax;
 			}
 			// Screen x/y map to world x/z so the push stays on the ground plane.
 			Vector3 d = new Vector3((p2 - p1).x, 0, (p2 - p1).y);
-			_character.SetMoveForce(d.normalized, t);
+			_character.SetMoveForce(d.normalized, magnitude);
 			// 軌跡を表示
 			((MouseTracker)FindObjectOfType(typeof(MouseTracker))).SetTrackerPosition(mouseStartPosition, mouseEndPosition);
 			

@@ -30,7 +30,7 @@ public class RespawnEnemy : MonoBehaviour
 	/// <summary>
 	/// グループ種類
 	/// </summary>
-	protected GroupType		_groupType = new GroupType();
+	protected GroupType		_groupType = GroupType.None;
 	/// <summary>
 	/// 発生数
 	/// </summary>

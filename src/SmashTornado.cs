@@ -71,7 +71,7 @@ public class SmashTornado : Smash
 			}
 		} else if ( "Obstacle" == tag ) {
 			// 障害物なら、スマッシュ値の追加.
-			AddDatageToObstacle(other.gameObject);
+			BlowOffObstacle(other.gameObject);
 		}
 	}
 
@@ -126,7 +126,7 @@ public class SmashTornado : Smash
 				Vector3 localScale = transform.localScale;
 				// Shrinking stops once x reaches 1. Each step can remove DelScaleNum*_timer at
 				// once, so the scale can end below 1.
-				if ( localScale.x > 1.0f ) {
+				if ( localScale.x > DelScaleMax ) {
 					float dscale = DelScaleNum * _timer; // 経過時間で減少さす.
 					// Scale設定
 					transform.localScale = new Vector3(localScale.x - dscale, localScale.y - dscale, localScale.z - dscale);
@@ -204,7 +204,7 @@ public class SmashTornado : Smash
 	/// <summary>
 	/// ブローアウト
 	/// </summary>
-	private void AddDatageToObstacle(GameObject target)
+	private void BlowOffObstacle(GameObject target)
 	{
 		if ( target ) {
 			BlowOffObject(target, GetSmashForceObstacle());

@@ -266,10 +266,10 @@ public class SmashWing : Smash {
 			base.InitSmash ( characterObj, smashType, smashGrade );
 
 			//位置の設定
-			Vector3 forward = characterObj.transform.TransformDirection( Vector3.back );
+			Vector3 back = characterObj.transform.TransformDirection( Vector3.back );
 			Vector3 scale = characterObj.transform.localScale;
 			Vector3 position =  _characterObj.transform.position;
-			position += new Vector3( forward.x * scale.x * 1.0f, forward.y * scale.y, forward.z * scale.z * 1.0f );
+			position += new Vector3( back.x * scale.x * 1.0f, back.y * scale.y, back.z * scale.z * 1.0f );
 			
 			transform.position = position;
 			

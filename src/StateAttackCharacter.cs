@@ -72,17 +72,16 @@ public class StateAttackCharacter : StateMachine {
 
             // Distances are squared: 20 means about 4.5 units. Far targets are approached through
             // the node graph or a wanted item box.
-            if (distMag > 20f) {
+            if (distMag > TARGET_DISTANCE_MAG_MIDDLE) {
                 if (IsGoItemBox()) {
                     targetPosition = _foundItemBox.transform.position;
                 } else {
                     targetPosition = _AI.GetNextNodePosition();
                 }
             } else {
-                int rnd = 10;
                 // Nine in ten ticks head straight for the target, otherwise dash in a random
                 // direction to be less predictable.
-                if (Random.Range(0, rnd) != 0) {
+                if (Random.Range(0, 10) != 0) {
                     targetPosition = target.transform.position;
                 } else {
                     targetPosition = _characterObj.transform.position + GetRandomDirection();
@@ -111,7 +110,7 @@ public class StateAttackCharacter : StateMachine {
 
             case SmashType.Bomber:
             case SmashType.Ice:
-                if (distMag > 10 && distMag <= 30) {
+                if (distMag > TARGET_DISTANCE_MAG_SHORT && distMag <= TARGET_DISTANCE_MAG_LONG) {
                     if (_AI.IsLookTarget()) {
                         LookTargetFuzzy(target);
                     }
@@ -119,7 +118,7 @@ public class StateAttackCharacter : StateMachine {
                 }
                 break;
             case SmashType.Cannon:
-                if (distMag > 10 && distMag <= 30) {
+                if (distMag > TARGET_DISTANCE_MAG_SHORT && distMag <= TARGET_DISTANCE_MAG_LONG) {
                     if (_AI.IsLookTarget()) {
                         LookTarget(target);
                     } else {
@@ -132,7 +131,7 @@ public class StateAttackCharacter : StateMachine {
             case SmashType.Wing:
             case SmashType.Drill:
             case SmashType.Glove:
-                if (distMag <= 10) {
+                if (distMag <= TARGET_DISTANCE_MAG_SHORT) {
                     if (_AI.IsLookTarget()) {
                         LookTarget(target);
                     } else {
@@ -143,13 +142,13 @@ public class StateAttackCharacter : StateMachine {
                 break;
 
             case SmashType.Bat:
-                if (distMag <= 10) {
+                if (distMag <= TARGET_DISTANCE_MAG_SHORT) {
                     return true;
                 }
                 break;
             case SmashType.Hammer:
             case SmashType.Tornado:
-                if (distMag <= 20) {
+                if (distMag <= TARGET_DISTANCE_MAG_MIDDLE) {
                     return true;
                 }
                 break;
@@ -169,7 +168,7 @@ public class StateAttackCharacter : StateMachine {
         case SmashType.HeadSliding:
             if (_nowTarget) {
                 float distMag = GetTargetDistanceMagnitude(_nowTarget);
-                if (distMag > 10 && distMag <= 30) {
+                if (distMag > TARGET_DISTANCE_MAG_SHORT && distMag <= TARGET_DISTANCE_MAG_LONG) {
                     return true;
                 }
             }
@@ -180,7 +179,7 @@ public class StateAttackCharacter : StateMachine {
         case SmashType.Talon:
             if (_nowTarget) {
                 float distMag = GetTargetDistanceMagnitude(_nowTarget);
-                if (distMag <= 10) {
+                if (distMag <= TARGET_DISTANCE_MAG_SHORT) {
                     if (_AI.IsLookTarget()) {
                         LookTarget(_nowTarget);
                     } else {
@@ -195,7 +194,7 @@ public class StateAttackCharacter : StateMachine {
         case SmashType.Transparent:
             if (_nowTarget) {
                 float distMag = GetTargetDistanceMagnitude(_nowTarget);
-                if (distMag <= 10) {
+                if (distMag <= TARGET_DISTANCE_MAG_SHORT) {
                     return true;
                 }
             }
@@ -206,7 +205,7 @@ public class StateAttackCharacter : StateMachine {
             GameObject obj = _AI._searchView.GetFoundObject(SearchType.Ally);
             if (obj) {
                 float distMag = GetTargetDistanceMagnitude(obj);
-                if (distMag > 10 && distMag <= 30) {
+                if (distMag > TARGET_DISTANCE_MAG_SHORT && distMag <= TARGET_DISTANCE_MAG_LONG) {
                     if (_AI.IsLookTarget()) {
                         LookTarget(obj);
                     } else {

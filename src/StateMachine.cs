@@ -211,9 +211,8 @@ public class StateMachine : MonoBehaviour {
     protected void SetForceToTarget(Vector3 targetPosition, float speed)
     {
         Vector3 position = _characterObj.transform.position;
-        Vector3 target   = targetPosition;
         // Zero vector when already at the target, so no force is applied.
-        Vector3 force    = (target - position).normalized;
+        Vector3 force    = (targetPosition - position).normalized;
         _character.SetMoveForce(force, speed);
     }
 
@@ -223,8 +222,7 @@ public class StateMachine : MonoBehaviour {
     protected void SetForceToLeaveTarget(Vector3 targetPosition, float speed)
     {
         Vector3 position = _characterObj.transform.position;
-        Vector3 target = targetPosition;
-        Vector3 force    = (position - target).normalized;
+        Vector3 force    = (position - targetPosition).normalized;
         _character.SetMoveForce(force, speed);
     }
 
