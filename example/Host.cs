@@ -141,7 +141,7 @@ public static class Host
 		g._prefabNode = node;
 
 		GameObject character = Prefab("Character", "Character", typeof(CharacterModel));
-		character.layer = 8;
+		character.layer = Def.kCharacterLayer;
 		Body(character, false, 1f);
 		character.AddComponent<SphereCollider>().material = new PhysicMaterial("Character");
 		g._prefabCharacter = character;

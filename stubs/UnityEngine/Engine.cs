@@ -49,7 +49,6 @@ namespace UnityEngine
 			string key = type.FullName + "." + name + withArg;
 			MethodInfo m;
 			if (_methods.TryGetValue(key, out m)) return m;
-			m = null;
 			for (Type t = type; t != null && m == null; t = t.BaseType)
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (mi.Name == name && mi.GetParameters().Length == (withArg ? 1 : 0)) { m = mi; break; }
@@ -299,7 +298,6 @@ namespace UnityEngine
 			if (_cache.TryGetValue(path, out asset)) return asset;
 			string dir = Path.Combine(folder, Path.GetDirectoryName(path) ?? "");
 			string file = Path.GetFileName(path);
-			asset = null;
 			if (Directory.Exists(dir)) {
 				foreach (string f in Directory.GetFiles(dir, file + ".*")) {
 					if (Path.GetFileNameWithoutExtension(f) != file) continue;

@@ -23,13 +23,13 @@ namespace UnityEngine
 		public bool isKinematic;
 		public bool freezeRotation;
 		public RigidbodyConstraints constraints;
-		Vector3 _force, _torque;
+		Vector3 _acceleration, _angularAcceleration;
 
 		public void AddForce(Vector3 force, ForceMode mode) {
 			if (isKinematic) return;
 			switch (mode) {
-			case ForceMode.Force:			_force += force / mass; break;
-			case ForceMode.Acceleration:	_force += force; break;
+			case ForceMode.Force:			_acceleration += force / mass; break;
+			case ForceMode.Acceleration:	_acceleration += force; break;
 			case ForceMode.Impulse:			velocity += force / mass; break;
 			case ForceMode.VelocityChange:	velocity += force; break;
 			}
@@ -37,8 +37,8 @@ namespace UnityEngine
 		public void AddTorque(Vector3 torque, ForceMode mode) {
 			if (isKinematic) return;
 			switch (mode) {
-			case ForceMode.Force:			_torque += torque / mass; break;
-			case ForceMode.Acceleration:	_torque += torque; break;
+			case ForceMode.Force:			_angularAcceleration += torque / mass; break;
+			case ForceMode.Acceleration:	_angularAcceleration += torque; break;
 			case ForceMode.Impulse:			angularVelocity += torque / mass; break;
 			case ForceMode.VelocityChange:	angularVelocity += torque; break;
 			}
@@ -47,10 +47,10 @@ namespace UnityEngine
 		/// <summary>One physics step: accumulated forces, drag and frozen axes, then the move by velocity.
 		/// There is no gravity pull, since no ground holds the bodies up.</summary>
 		internal void PhysicsStep(float dt) {
-			if (isKinematic) { _force = _torque = Vector3.zero; return; }
-			velocity += _force * dt;
-			angularVelocity += _torque * dt;
-			_force = _torque = Vector3.zero;
+			if (isKinematic) { _acceleration = _angularAcceleration = Vector3.zero; return; }
+			velocity += _acceleration * dt;
+			angularVelocity += _angularAcceleration * dt;
+			_acceleration = _angularAcceleration = Vector3.zero;
 			velocity *= Mathf.Clamp01(1f - drag * dt);
 			angularVelocity *= Mathf.Clamp01(1f - angularDrag * dt);
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0;

@@ -209,6 +209,6 @@ namespace UnityEngine
 		public static readonly List<Drawn> drawn = new List<Drawn>();
 		internal static void BeginFrame() { drawn.Clear(); }
 		public static void DrawTexture(Rect r, Texture t) { drawn.Add(new Drawn { rect = r, texture = t }); }
-		public static void DrawTexture(Rect r, Texture t, Rect source, int l, int rb, int tb, int b, Color c) { DrawTexture(r, t); }
+		public static void DrawTexture(Rect r, Texture t, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder, Color color) { DrawTexture(r, t); }
 	}
 }

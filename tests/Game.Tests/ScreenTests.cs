@@ -18,7 +18,7 @@ public class ScreenTests
 	public class Probe : GameController
 	{
 		public readonly List<string> petals = new List<string>();
-		public void Count(int count) { _animationCount = count; }
+		public void SetAnimationCount(int count) { _animationCount = count; }
 		public void Scroll(float w, float h) { ScrollExec(w, h); }
 		public float ScrollX { get { return GetScrollX(); } }
 		protected override void DrawPytalTexture(float x, float y, float w, float h, PytalType type, int animation, float alpha)
@@ -184,11 +184,11 @@ public class ScreenTests
 	{
 		Probe probe = NewProbe();
 		// petal 4 starts at y -0.5 and falls 0.0075 a count
-		probe.Count(66);
+		probe.SetAnimationCount(66);
 		probe.DrawPytal();
 		Assert.DoesNotContain(probe.petals, p => p.StartsWith("Yellow 0.0000"));
 
-		probe.Count(67);
+		probe.SetAnimationCount(67);
 		probe.DrawPytal();
 		Assert.Contains(probe.petals, p => p.StartsWith("Yellow 0.0000 True"));
 		Assert.DoesNotContain(probe.petals, p => p.Contains(" False "));
@@ -204,7 +204,7 @@ public class ScreenTests
 	public void PetalsTurnEveryTwentyCountsAndFadeAfterNinety(int count, int frame, float alpha)
 	{
 		Probe probe = NewProbe();
-		probe.Count(count);
+		probe.SetAnimationCount(count);
 
 		probe.DrawPytal();
 

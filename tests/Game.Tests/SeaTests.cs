@@ -102,8 +102,8 @@ public class SeaTests
 	public void OnlyRivalsOfThePlayerDropCoins()
 	{
 		BattleRig.Start(5);
-		CharacterSns mate = BattleRig.Rival(1, GroupType.Blue, new Vector3(3, 1, 0));
-		CharacterSns rival = BattleRig.Rival(1, GroupType.Red, new Vector3(-3, 1, 0));
+		CharacterSns mate = BattleRig.Rival((int)CharacterId.Penguin, GroupType.Blue, new Vector3(3, 1, 0));
+		CharacterSns rival = BattleRig.Rival((int)CharacterId.Penguin, GroupType.Red, new Vector3(-3, 1, 0));
 		int coins = Coins();
 
 		EnterFallZone(mate);

@@ -84,7 +84,7 @@ public class TreasureTests
 	public void OnlyThePlayerTakesTheBoxAndItLandsFixed()
 	{
 		BattleRig.Start(7);
-		CharacterSns rival = BattleRig.Rival(1, GroupType.Red, new Vector3(3, 1, 0));
+		CharacterSns rival = BattleRig.Rival((int)CharacterId.Penguin, GroupType.Red, new Vector3(3, 1, 0));
 		TreasureBox box = Box(new Vector3(-3, 1, 0), 1);
 		Engine.Step();
 		Assert.True(box.GetComponent<Rigidbody>().isKinematic);
